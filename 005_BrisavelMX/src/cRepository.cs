@@ -1,0 +1,12 @@
+namespace Brisavel.MX
+{
+	/// <summary>
+	/// Has no members; instances carry no state.
+	/// </summary>
+	public class cRepository
+	{
+		public cRepository()
+		{
+		}
+	}
+}

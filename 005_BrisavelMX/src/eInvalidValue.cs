@@ -1,0 +1,12 @@
+namespace Brisavel.MX
+{
+	/// <summary>
+	/// Not derived from cException, so it cannot be thrown as it stands.
+	/// </summary>
+	public class eInvalidValue
+	{
+		public eInvalidValue()
+		{
+		}
+	}
+}

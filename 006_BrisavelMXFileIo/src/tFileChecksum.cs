@@ -1,0 +1,11 @@
+namespace Brisavel.MX.FileIo
+{
+    /// <summary>
+    /// Selects the integrity check recorded for a node file; None is the default.
+    /// </summary>
+    public enum tFileChecksum
+    {
+        None,
+        Xor8
+    }
+}
