@@ -167,6 +167,8 @@ namespace AxSHDocVw {
 			mLocation = Location;
 			mDocument = new mshtml.cDocument(this, Location, Html);
 			mView.Text = mDocument.Text;
+			// Mono's TextBox shrinks to one line when its text is set: lay it out again.
+			PerformLayout();
 			mReadyState = tagREADYSTATE.READYSTATE_INTERACTIVE;
 			if (Navigating) {
 				if (NavigateComplete2 != null)
@@ -194,7 +196,7 @@ namespace AxSHDocVw {
 				}
 				if (client.ResponseUri != null) Url = client.ResponseUri.AbsoluteUri;
 				Encoding encoding = Encoding.UTF8;
-				string type = client.ResponseHeaders == null ? null : client.ResponseHeaders[HttpResponseHeader.ContentType];
+				string type = client.ResponseHeaders == null ? null : client.ResponseHeaders["Content-Type"];
 				int i = type == null ? -1 : type.IndexOf("charset=", StringComparison.OrdinalIgnoreCase);
 				if (i >= 0) {
 					try {

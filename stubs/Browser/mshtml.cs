@@ -76,18 +76,19 @@ namespace mshtml {
 		}
 
 		/// <summary>
-		/// The page's text, one line per line of text, for the control to show.
+		/// The page's text, a line for each block (title, paragraph, heading, table row ...), for the
+		/// control to show.
 		/// </summary>
 		internal string Text {
 			get {
 				var s = new StringBuilder();
 				foreach (HtmlNode n in Html.DocumentNode.DescendantsAndSelf()) {
-					if (n.NodeType != HtmlNodeType.Text) continue;
-					if (n.ParentNode.Name == "script" || n.ParentNode.Name == "style") continue;
-					string t = cElement.TextOf(n);
-					if (t != "") s.Append(t).Append("\r\n");
+					if (n.NodeType == HtmlNodeType.Element && Regex.IsMatch(n.Name, "^(title|p|div|br|h[1-6]|li|tr|table|form|frame)$"))
+						s.Append('\n');
+					else if (n.NodeType == HtmlNodeType.Text && n.ParentNode.Name != "script" && n.ParentNode.Name != "style")
+						s.Append(cElement.TextOf(n)).Append(' ');
 				}
-				return s.ToString();
+				return string.Join("\r\n", s.ToString().Split('\n').Select(l => l.Trim()).Where(l => l != ""));
 			}
 		}
 

@@ -1,0 +1,6 @@
+<html><head><title>Pardus - Messages</title></head>
+<body><h2>Messages</h2>
+<table><tr><th>From</th><th>Subject</th></tr>
+<tr><td>Trader Jo</td><td>Ore delivery</td></tr>
+<tr><td>Alliance</td><td>Meeting at the starbase</td></tr></table>
+</body></html>

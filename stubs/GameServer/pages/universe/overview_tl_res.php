@@ -1,0 +1,5 @@
+<html><head><title>Pardus - Trade log</title></head>
+<body><h2>Trade log</h2>
+<table><tr><th>Pilot</th><th>Commodity</th><th>Amount</th><th>Price</th></tr>
+<tr><td>Trader Jo</td><td>Ore</td><td>40</td><td>2,400</td></tr></table>
+</body></html>
