@@ -1,3 +1,4 @@
+<!-- A page of the stand-in for the game's web server (stubs/GameServer), not the real game's page. -->
 <html><head><title>Pardus</title></head>
 <frameset cols="200,*">
 <frameset rows="80,*">

@@ -1,3 +1,4 @@
+<!-- A page of the stand-in for the game's web server (stubs/GameServer), not the real game's page. -->
 <html><head><title>Pardus - Nav</title></head>
 <body>
 <h2>Sol [12,8]</h2>

@@ -1,3 +1,4 @@
+<!-- A page of the stand-in for the game's web server (stubs/GameServer), not the real game's page. -->
 <html><head><title>Pardus - Messages</title></head>
 <body>
 <table width="100%"><tr>

@@ -1,2 +1,3 @@
+<!-- A page of the stand-in for the game's web server (stubs/GameServer), not the real game's page. -->
 <html><head><title>Pardus - Jobs</title></head>
 <body><h2>Jobs</h2><p>Nothing new.</p></body></html>

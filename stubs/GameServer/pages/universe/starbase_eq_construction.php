@@ -1,3 +1,4 @@
+<!-- A page of the stand-in for the game's web server (stubs/GameServer), not the real game's page. -->
 <html><head><title>Pardus - Equipment construction</title></head>
 <body>
 <table><tr><td><h2>Starbase Alpha - Equipment construction</h2></td></tr></table>
