@@ -6,6 +6,8 @@ namespace Brisavel.MX.FileIo
     public enum tFileChecksum
     {
         None,
-        Xor8
+        Xor8,
+        Never = None,
+        TFC_NONE = None
     }
 }

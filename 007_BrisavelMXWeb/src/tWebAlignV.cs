@@ -8,6 +8,7 @@ namespace Brisavel.MX.Web
 		Default,
 		Top,
 		Middle,
-		Bottom
+		Bottom,
+		Text = Top
 	}
 }

@@ -8,6 +8,10 @@ namespace Brisavel.MX.Web
 		Default,
 		None,
 		Left,
-		Right
+		Right,
+		// Names that the pages use: a centred or two-sided frame does not float.
+		Center = None,
+		LR = None,
+		_Left = Left
 	}
 }

@@ -8,6 +8,13 @@ namespace Brisavel.MX.Web
 		Default,
 		Standard1,
 		Standard2,
-		Standard3
+		Standard3,
+		// Names that the pages use for the three headline levels.
+		h1 = Standard1,
+		_1 = Standard1,
+		Header1 = Standard1,
+		H2 = Standard2,
+		H3 = Standard3,
+		H4 = Standard3
 	}
 }

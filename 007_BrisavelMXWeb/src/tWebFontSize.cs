@@ -9,6 +9,9 @@ namespace Brisavel.MX.Web
 		Big,
 		Small,
 		Sub,
-		Sup
+		Sup,
+		L = Big,
+		Smaller = Small,
+		Tiny = Small
 	}
 }

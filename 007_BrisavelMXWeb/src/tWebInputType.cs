@@ -14,6 +14,8 @@ namespace Brisavel.MX.Web
 		Radio,
 		Reset,
 		Submit,
-		Text
+		Text,
+		hidden = Hidden,
+		Number = Text
 	}
 }

@@ -1,4 +1,3 @@
-using Brisavel.MX.Web.Extensions;
 using System;
 
 namespace Brisavel.MX.Web.Html

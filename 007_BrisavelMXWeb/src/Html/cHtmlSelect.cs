@@ -1,4 +1,3 @@
-using Brisavel.MX.Web.Extensions;
 
 namespace Brisavel.MX.Web.Html
 {
