@@ -4,5 +4,4 @@ namespace Brisavel.Pardus {
   using Brisavel.MX;
   using Brisavel.MX.Data;
   using Brisavel.MX.FileIo;
-  using Brisavel.MX.Image;
 }

@@ -154,7 +154,7 @@ namespace Brisavel.Pardus
             // default, and a missing file leaves only defaults.
             Clear();
 
-            if (!File.Exists(SdkConfigPath + "/Config.mxf"))
+            if (!System.IO.File.Exists(SdkConfigPath + "/Config.mxf"))
                 return;
 
             cNodeFile File = new cNodeFile(SdkConfigPath + "/Config.mxf");

@@ -15,6 +15,7 @@ using Brisavel.MX.Data;
 using Brisavel.MX.FileIo;
 using Brisavel.MX.Security;
 using Brisavel.MX.Windows;
+using Brisavel.MX.Windows.Forms;
 using Brisavel.Pardus.Data;
 using Brisavel.Pardus.Forms;
 using Brisavel.Pardus.Interface;

@@ -7,7 +7,6 @@ namespace Brisavel.Pardus.Data
     using Brisavel.MX;
     using Brisavel.MX.Data;
 
-    using Members = Brisavel.Pardus.cMembers;
     
     /// <summary>
     /// A monster record: combat stats, equipment, loot, awards and three display ribbons, all

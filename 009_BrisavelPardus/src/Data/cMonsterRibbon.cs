@@ -8,7 +8,6 @@ namespace Brisavel.Pardus.Data
     using Brisavel.MX;
     using Brisavel.MX.Data;
     
-    using Members = Brisavel.Pardus.cMembers;
     
     /// <summary>
     /// One display ribbon of a monster; Image holds a three-character prefix followed by a path.

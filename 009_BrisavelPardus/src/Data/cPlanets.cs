@@ -6,7 +6,6 @@ namespace Brisavel.Pardus.Data
     using Brisavel.MX;
     using Brisavel.MX.Data;
 
-    using Members = Brisavel.Pardus.cMembers;
     
     /// <summary>
     /// Collection of planets kept in Planets.mxf; id 0 is the default entry.

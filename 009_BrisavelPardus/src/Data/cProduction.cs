@@ -9,7 +9,6 @@ namespace Brisavel.Pardus.Data
     using Brisavel.MX;
     using Brisavel.MX.Data;
 
-    using Members = Brisavel.Pardus.cMembers;
     
     /// <summary>
     /// Maps each resource to a base amount per tick; keys are cResource objects, so lookups work by

@@ -7,7 +7,6 @@ namespace Brisavel.Pardus.Data
     using Brisavel.MX;
     using Brisavel.MX.Data;
     
-    using Members = Brisavel.Pardus.cMembers;
     
     /// <summary>
     /// A race with a gender; Gender holds one of the GENDER_ constants.

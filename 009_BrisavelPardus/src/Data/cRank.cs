@@ -7,7 +7,6 @@ namespace Brisavel.Pardus.Data
     using Brisavel.MX;
     using Brisavel.MX.Data;
     
-    using Members = Brisavel.Pardus.cMembers;
     
     /// <summary>
     /// A faction rank linked into a chain by the ids of its next and previous ranks; id 0 ends the

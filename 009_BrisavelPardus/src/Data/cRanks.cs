@@ -8,7 +8,6 @@ namespace Brisavel.Pardus.Data
     using Brisavel.MX;
     using Brisavel.MX.Data;
 
-    using Members = Brisavel.Pardus.cMembers;
     
     /// <summary>
     /// Collection of ranks kept in Ranks.mxf; id 0 is the default entry.

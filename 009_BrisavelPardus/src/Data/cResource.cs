@@ -6,7 +6,6 @@ namespace Brisavel.Pardus.Data
     using Brisavel.MX;
     using Brisavel.MX.Data;
     
-    using Members = Brisavel.Pardus.cMembers;
     
     /// <summary>
     /// A trade resource with its buy and sell prices and where it can be traded.

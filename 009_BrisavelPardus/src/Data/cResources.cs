@@ -6,7 +6,6 @@ namespace Brisavel.Pardus.Data
     using Brisavel.MX;
     using Brisavel.MX.Data;
 
-    using Members = Brisavel.Pardus.cMembers;
     
     /// <summary>
     /// Collection of resources kept in Resources.mxf, with a cached lookup of exotic matter.

@@ -6,7 +6,6 @@ namespace Brisavel.Pardus.Data
     using Brisavel.MX;
     using Brisavel.MX.Data;
     
-    using Members = Brisavel.Pardus.cMembers;
     
     /// <summary>
     /// Shield equipment with points and recharge.

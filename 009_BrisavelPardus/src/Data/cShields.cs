@@ -7,7 +7,6 @@ namespace Brisavel.Pardus.Data
     using Brisavel.MX;
     using Brisavel.MX.Data;
 
-    using Members = Brisavel.Pardus.cMembers;
     
     /// <summary>
     /// Collection of shields kept in Shields.mxf; id 0 is the default entry.

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Brisavel;
 using Brisavel.MX;
 using Brisavel.MX.Data;
-using Brisavel.MX.Object;
 
 namespace Brisavel.Pardus.Data {
 	/// <summary>

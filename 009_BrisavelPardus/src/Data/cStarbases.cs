@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Brisavel;
 using Brisavel.MX;
 using Brisavel.MX.Data;
-using Brisavel.MX.Object;
 
 namespace Brisavel.Pardus.Data {
 	/// <summary>

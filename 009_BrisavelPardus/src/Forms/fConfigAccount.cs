@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Brisavel.Pardus.Data;
 using Brisavel.MX.Windows;
 using Brisavel.MX.Security;
-using Brisavel.Pardus.Client;
 
 
 namespace Brisavel.Pardus.Forms

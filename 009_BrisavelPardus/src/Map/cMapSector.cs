@@ -1,6 +1,7 @@
 namespace Brisavel.Pardus.Map {
   using System;
   using System.Text;
+  using System.Collections;
   using Data;
   using MX.Data;
   using MX.FileIo;

@@ -1,0 +1,7 @@
+using System.Windows.Forms;
+
+namespace Brisavel.Pardus.Forms {
+	public class fCheckForUpdates : Form {
+		public cManager Manager;
+	}
+}

@@ -1,0 +1,7 @@
+using System.Windows.Forms;
+
+namespace Brisavel.Pardus.Forms {
+	public class fHelp : Form {
+		public cManager Manager;
+	}
+}
