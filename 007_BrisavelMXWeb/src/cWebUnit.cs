@@ -67,5 +67,10 @@ namespace Brisavel.MX.Web
 		}
 
 		public bool IsEmpty => Type == tWebUnitType.Empty;
+
+		/// <summary>
+		/// A plain number is a size in pixels, as with the one-argument constructor.
+		/// </summary>
+		public static implicit operator cWebUnit(float Value) => new cWebUnit(Value);
 	}
 }
