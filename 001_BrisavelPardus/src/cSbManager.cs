@@ -1,11 +1,9 @@
 using Brisavel;
-using Brisavel.Web;
 using System;
 using System.Windows.Forms;
 using Brisavel.Pardus.Forms;
 using Brisavel.MX;
 using Brisavel.Pardus.Data;
-using Brisavel.MX.Drawing;
 using Brisavel.MX.Windows;
 using IO = System.IO;
 namespace Brisavel.Pardus

@@ -6,7 +6,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using Brisavel.Pardus.SDK;
 
 namespace Brisavel.Pardus.Data
 {

@@ -1,5 +1,4 @@
 using System;
-using Brisavel.Pardus.SDK;
 using Brisavel.MX.Data;
 using Brisavel.MX;
 using Brisavel.MX.Core;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Brisavel.Pardus.SDK;
 using Brisavel.MX.Data;
 using Brisavel.MX.FileIo;
 using Brisavel.MX;

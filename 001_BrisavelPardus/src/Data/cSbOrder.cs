@@ -1,6 +1,5 @@
 using System;
 using Brisavel.MX.Data;
-using Brisavel.Pardus.SDK;
 using System.Windows.Forms;
 using System.Drawing;
 

@@ -247,7 +247,7 @@ namespace Brisavel.Pardus.Data
             mItems.Clear();
             mCustomers=null;
             // A missing orders file is not an error; it leaves an empty order list.
-            if(!File.Exists(cConfig.BasizerWorkPath+"/Orders.mxf"))
+            if(!System.IO.File.Exists(cConfig.BasizerWorkPath+"/Orders.mxf"))
                 return;
 
             //Initialize

@@ -91,14 +91,14 @@ namespace Brisavel.Pardus.Data
                 // Field output is 125 per 100,000 workers, rounded to the nearest unit by the
                 // +500. For example, 1,000 workers give (125000+500)/100000 = 1.
                 Production=125;
-                Production*=Manager.SbConfig.Workers;
+                Production*=(int)Manager.SbConfig.Workers;
                 Production+=500;
                 Production/=100000;
             }
 
             //Increase production
             Result=Manager.SbConfig.Type.Production[Resource];
-            Result*=Manager.SbConfig.Workers;
+            Result*=(int)Manager.SbConfig.Workers;
             Result+=500;
             Result/=100000;
 
@@ -123,7 +123,7 @@ namespace Brisavel.Pardus.Data
         {
             //Increase upkeep
             int Result=Manager.SbConfig.Type.Upkeep[Resource];
-            Result*=Manager.SbConfig.Workers;
+            Result*=(int)Manager.SbConfig.Workers;
             Result+=500;
             Result/=100000;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Brisavel;
 using Brisavel.MX;
 using Brisavel.MX.Windows;
-using Brisavel.MX.FileIO;
 using Brisavel.Pardus;
 
 namespace Brisavel.Pardus.Forms
