@@ -29,20 +29,26 @@ namespace Indy.Sockets
 		public readonly TIdReply Greeting = new TIdReply();
 		public readonly TIdReply LoginMsg = new TIdReply();
 
-		private FtpClient mClient;
+		private cClient mClient;
+
+		/// <summary>FluentFTP's client, showing the server's first reply (the greeting).</summary>
+		private class cClient : FtpClient
+		{
+			public cClient(string Host, string User, string Pass, int Port) : base(Host, User, Pass, Port) { }
+			public FtpReply Welcome { get { return HandshakeReply; } }
+		}
 
 		public void Connect()
 		{
-			mClient = new FtpClient(Host, Username, Password, Port);
+			mClient = new cClient(Host, Username, Password, Port);
 			mClient.Config.DataConnectionType = FtpDataConnectionType.AutoPassive;
+			// Paths go to the server as given, ".." too, as Indy sends them.
+			mClient.Config.SanitizeTraversal = false;
 			mClient.Connect();
+			Greeting.Text.Text = mClient.Welcome.Message;
 			foreach (FtpReply Reply in mClient.LastReplies)
-			{
-				if (Reply.Code == "220")
-					Greeting.Text.Text = Reply.Message;
-				else if (Reply.Code == "230")
+				if (Reply.Code == "230")
 					LoginMsg.Text.Text = Reply.Message;
-			}
 		}
 
 		public void Disconnect()
@@ -66,7 +72,7 @@ namespace Indy.Sockets
 		/// <summary>Uploads a local file; Append adds to the remote file instead of replacing it.</summary>
 		public void Put(string Source, string Destination, bool Append)
 		{
-			FtpStatus Status = mClient.UploadFile(Source, Destination, Append ? FtpRemoteExists.AddToEnd : FtpRemoteExists.Overwrite);
+			FtpStatus Status = mClient.UploadFile(Source, Destination, Append ? FtpRemoteExists.AddToEndNoCheck : FtpRemoteExists.NoCheck);
 			if (Status == FtpStatus.Failed)
 				throw new Exception("Upload failed: " + Destination);
 		}

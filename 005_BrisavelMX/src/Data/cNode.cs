@@ -727,13 +727,16 @@ namespace Brisavel.MX.Data
 		}
 
 		/// <summary>
-		/// Turns bool into "1" or "0" and DateTime into UTC text, then escapes XML characters;
-		/// "&amp;" goes first so the entities added after it are not escaped twice.
+		/// Turns bool into "1" or "0", Color into "#AARRGGBB" and DateTime into UTC text, then escapes
+		/// XML characters; "&amp;" goes first so the entities added after it are not escaped twice.
 		/// </summary>
 		private string Encode(object Value)
 		{
 			if(Value is bool)
 				Value = (bool)Value == true ? "1" : "0";
+
+			if(Value is Color)
+				Value = "#" + ((Color)Value).ToArgb().ToString("X8");
 
 			if(Value is DateTime)
 				Value = ((DateTime)Value).ToUniversalTime().ToString("yyyy-MM-dd HH:mm:ss");

@@ -79,7 +79,8 @@ namespace Brisavel.MX.FileIo.Providers
 
         /// <summary>
         /// Turns attribute or text content into a typed value. The order matters: booleans first,
-        /// then colours, then digit-only strings as integers, and anything else stays a string.
+        /// then colours, then cNode's UTC date text as local time, then digit-only strings as
+        /// integers, and anything else stays a string.
         /// </summary>
         private object Decode( System.String Value )
         {
@@ -120,6 +121,9 @@ namespace Brisavel.MX.FileIo.Providers
                     return Color.FromArgb( Alpha, R, G, B );
                 }
                 catch { }
+            DateTime Date;
+            if ( DateTime.TryParseExact( Val, "yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal, out Date ) )
+                return Date;
 
             int i;
             // A minus sign counts as a non-digit, so "-5" comes back as a string, and the negative
