@@ -6,7 +6,6 @@ using Brisavel.MX;
 using Brisavel.MX.Windows;
 using Brisavel.MX.Web;
 using Brisavel.MX.Web.Html;
-using Brisavel.MX.Web.Javascript;
 using Brisavel.Pardus.Data;
 
 namespace Brisavel.Pardus.Web

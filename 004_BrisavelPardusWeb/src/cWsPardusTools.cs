@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.Resources;
 using System.Windows.Forms;
 
-using Brisavel.MX.Collections;
 using Brisavel.MX.Web;
 using Brisavel.MX.Web.Html;
 

@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using System.Drawing.Imaging;
 
 using Brisavel.MX;
-using Brisavel.MX.Collections;
 using Brisavel.MX.Web;
 using Brisavel.MX.Web.Html;
 using Brisavel.Pardus.Data;

@@ -82,7 +82,7 @@ namespace Brisavel.Pardus.Web
 				// value added later, goes to Others.
 				Row = null;
 
-				switch (Race.Gender)
+				switch ((tRaceGender)Race.Gender)
 				{
 					case tRaceGender.Male: Row = TabMale.Add(); break;
 					case tRaceGender.Female: Row = TabFemale.Add(); break;

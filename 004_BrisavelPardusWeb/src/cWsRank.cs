@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 
 using Brisavel.MX;
-using Brisavel.MX.Collections;
 using Brisavel.MX.Web;
 using Brisavel.MX.Web.Html;
 using Brisavel.Pardus.Data;

@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.IO;
 using Brisavel.MX;
 using Brisavel.MX.Windows;
-using Brisavel.MX.Web.Ftp;
 using Brisavel.Pardus.Web;
 
 namespace Brisavel.Pardus.Forms
