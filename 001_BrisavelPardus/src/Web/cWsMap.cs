@@ -1,4 +1,3 @@
-using Brisavel.Pardus.Information;
 using Brisavel.MX.Web;
 using Brisavel.MX.Web.Html;
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using Brisavel.Pardus.Data;
 using Brisavel.MX.Web;
 using Brisavel.MX.Web.Html;
-using Brisavel.Pardus.Information;
 
 namespace Brisavel.Pardus.Web
 	{
