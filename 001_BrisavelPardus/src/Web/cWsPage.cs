@@ -88,7 +88,7 @@ namespace Brisavel.Pardus.Web
 				if (A.Category != Category)
 					continue;
 				cHtmlBox B = new cHtmlBox("e" + A.Major + "_" + A.Minor);
-				B.HeaderText = "\u00a7" + A.Major + "." + A.Minor + " " + A.Title;
+				B.HeaderText = "\u00a7" + A.Major + (A.Minor > 0 ? "." + A.Minor : "") + " " + A.Title;
 				B.SessionCookie = mName.Substring(0, 1) + "_info";
 				B.AddText(A.Text, Color.LightGreen);
 				cHtmlText T = new cHtmlText();
