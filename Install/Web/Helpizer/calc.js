@@ -69,7 +69,8 @@ function CalcProductionSb() {
 	var d = clValues("dProductionFields");
 	var k = s.selectedIndex * 5;
 	var bonus = clNumber(d[k + 4]) * f;
-	if (bonus <= 0) { b.style.display = "none"; return; }
+	// "resource0" is the default commodity: a field without one gives no bonus.
+	if (bonus <= 0 || d[k + 3] == "resource0") { b.style.display = "none"; return; }
 	document.getElementById("dProductionBonus0").innerHTML = clFormat(bonus);
 	document.getElementById("dProductionBonus1").src = d[k + 2];
 	var l = document.getElementById("dProductionBonus2");
