@@ -135,11 +135,11 @@ namespace Brisavel.Pardus
 			Root.MenuItems.Add("-");
 			// Each sister tool appears only when it is installed and is not the program that is
 			// running now, so a tool never offers to start itself.
-			if (cConfig.ApplicationInstalled("basizer") && Path.GetFileNameWithoutExtension(Application.ExecutablePath).ToLower() != "basizer") Root.MenuItems.Add("Basizer", new EventHandler(MenuPrgBasizer));
-			if (cConfig.ApplicationInstalled("gamizer") && Path.GetFileNameWithoutExtension(Application.ExecutablePath).ToLower() != "gamizer") Root.MenuItems.Add("Gamizer", new EventHandler(MenuPrgGamizer));
-			if (cConfig.ApplicationInstalled("helpizer") && Path.GetFileNameWithoutExtension(Application.ExecutablePath).ToLower() != "helpizer") Root.MenuItems.Add("Helpizer", new EventHandler(MenuPrgHelpizer));
-			if (cConfig.ApplicationInstalled("mapizer") && Path.GetFileNameWithoutExtension(Application.ExecutablePath).ToLower() != "mapizer") Root.MenuItems.Add("Mapizer", new EventHandler(MenuPrgMapizer));
-			if (cConfig.ApplicationInstalled("synchrizer") && Path.GetFileNameWithoutExtension(Application.ExecutablePath).ToLower() != "synchrizer") Root.MenuItems.Add("Synchrizer", new EventHandler(MenuPrgSynchrizer));
+			if (cConfig.ApplicationInstalled("Basizer") && Path.GetFileNameWithoutExtension(Application.ExecutablePath).ToLower() != "basizer") Root.MenuItems.Add("Basizer", new EventHandler(MenuPrgBasizer));
+			if (cConfig.ApplicationInstalled("Gamizer") && Path.GetFileNameWithoutExtension(Application.ExecutablePath).ToLower() != "gamizer") Root.MenuItems.Add("Gamizer", new EventHandler(MenuPrgGamizer));
+			if (cConfig.ApplicationInstalled("Helpizer") && Path.GetFileNameWithoutExtension(Application.ExecutablePath).ToLower() != "helpizer") Root.MenuItems.Add("Helpizer", new EventHandler(MenuPrgHelpizer));
+			if (cConfig.ApplicationInstalled("Mapizer") && Path.GetFileNameWithoutExtension(Application.ExecutablePath).ToLower() != "mapizer") Root.MenuItems.Add("Mapizer", new EventHandler(MenuPrgMapizer));
+			if (cConfig.ApplicationInstalled("Synchrizer") && Path.GetFileNameWithoutExtension(Application.ExecutablePath).ToLower() != "synchrizer") Root.MenuItems.Add("Synchrizer", new EventHandler(MenuPrgSynchrizer));
 			// Adds the separator only if some sister tool was listed, so two separators never end
 			// up next to each other.
 			if (Root.MenuItems[Root.MenuItems.Count - 1].Text != "-") Root.MenuItems.Add("-");
