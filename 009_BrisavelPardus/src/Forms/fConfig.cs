@@ -240,8 +240,8 @@ namespace Brisavel.Pardus.Forms {
 		#endregion
 
 		private void bPardusImagesPath_Click(object sender, EventArgs e) {
-			dFolder.ShowDialog(this);
-			ePardusImagesPath.Text = dFolder.SelectedPath;
+			if (dFolder.ShowDialog(this) == DialogResult.OK)
+				ePardusImagesPath.Text = dFolder.SelectedPath;
 		}
 
 		private void fConfig_Closing(object sender, System.ComponentModel.CancelEventArgs e) {

@@ -1717,6 +1717,7 @@ namespace Brisavel.Pardus.Forms
         for (int i=0; i<5; i++)
         {
           ComboBox Box = GetLaserBox(i);
+          Box.Items.Clear();
           Box.Enabled = Account.Ship.PodsLaser >= (i + 1);
           if (Account.Lasers.Length > i)
             Manager.Lasers.Display(Box, Account.Lasers[i], Account.Faction, true);
@@ -1729,6 +1730,7 @@ namespace Brisavel.Pardus.Forms
         for (int i=0; i<16; i++)
         {
           ComboBox Box = GetMissileBox(i);
+          Box.Items.Clear();
           Box.Enabled = Account.Ship.PodsMissile >= (i + 1);
           if (Account.Missiles.Length > i)
             Manager.Missiles.Display(Box, Account.Missiles[i], Account.Faction, true);
@@ -1740,6 +1742,7 @@ namespace Brisavel.Pardus.Forms
         for (int i=0; i<12; i++)
         {
           ComboBox Box = GetSpecialBox(i);
+          Box.Items.Clear();
           if (Account.Specials.Length > i)
             Manager.Specials.Display(Box, Account.Specials[i], Account.Faction, true);
           else
