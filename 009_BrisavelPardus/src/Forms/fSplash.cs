@@ -38,6 +38,9 @@ namespace Brisavel.Pardus.Forms {
 			eMessage = new Label();
 			eProgress = new ProgressBar();
 			SuspendLayout();
+			FormBorderStyle = FormBorderStyle.None;
+			ControlBox = false;
+			ClientSize = new Size(400, 116);
 			eTitle.Font = new Font("Microsoft Sans Serif", 14F, FontStyle.Bold);
 			eTitle.Location = new Point(12, 12);
 			eTitle.Size = new Size(376, 32);
@@ -46,12 +49,9 @@ namespace Brisavel.Pardus.Forms {
 			eProgress.Location = new Point(12, 82);
 			eProgress.Size = new Size(376, 20);
 			eProgress.Minimum = 0;
-			ClientSize = new Size(400, 116);
 			Controls.Add(eTitle);
 			Controls.Add(eMessage);
 			Controls.Add(eProgress);
-			ControlBox = false;
-			FormBorderStyle = FormBorderStyle.FixedDialog;
 			ShowInTaskbar = false;
 			StartPosition = FormStartPosition.CenterScreen;
 			ResumeLayout(false);
