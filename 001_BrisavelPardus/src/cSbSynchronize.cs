@@ -98,7 +98,8 @@ namespace Brisavel.Pardus
 
     /// <summary>
     /// Walks ship ids from the sorted equipment list rather than the starbase list, so the progress
-    /// count includes entries that are later skipped.
+    /// count includes entries that are later skipped; ships that are not buildable have no
+    /// starbase entry and are skipped too.
     /// </summary>
     private void DoFetchShips()
     {
@@ -111,7 +112,7 @@ namespace Brisavel.Pardus
         if(nEquipment.Default) continue;
         if(nEquipment.Faction != Manager.Factions.Neutral && nEquipment.Faction != Manager.SbConfig.Faction) continue;
 
-        if(nEquipment is cShip)
+        if(nEquipment is cShip && Manager.SbEquipments[nEquipment] != null)
         {
           Progress("Fetching ship '"+nEquipment.Name+"' ...", yIndex, nIds.Length);
           Manager.SbEquipments[nEquipment].Iventory = Manager.Interface.Starbase.GetIventory(nUniverse, nEquipment);
