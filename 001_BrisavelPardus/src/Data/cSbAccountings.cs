@@ -49,8 +49,8 @@ namespace Brisavel.Pardus.Data
       Manager.SbOrders.Account(out nAccounting.TurnoverAlly, out nAccounting.TurnoverOpen, out nAccounting.ProfitAlly, out nAccounting.ProfitOpen);
       // Dividend per public share is 45 percent of profit; for example a profit of 100000 over
       // 1000 shares gives 100000*45/1000/100 = 45. The cast to short wraps on large results, and
-      // no public shares means division by zero.
-      nAccounting.Dividend = (short)(nAccounting.Profit*45/(long)(ulong)Manager.SbStockholders.SharesPublic/100);
+      // no public shares give no dividend.
+      if(Manager.SbStockholders.SharesPublic>0) nAccounting.Dividend = (short)(nAccounting.Profit*45/(long)(ulong)Manager.SbStockholders.SharesPublic/100);
 
       mItems.Add(nAccounting);
       Sort();

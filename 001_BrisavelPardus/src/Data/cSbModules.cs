@@ -205,9 +205,8 @@ namespace Brisavel.Pardus.Data
 
         /// <summary>
         /// Looks for a row by its Tag, comparing references, and adds the amount onto the price
-        /// text already in that row. If no row has that Tag, it adds a new row. The first time a
-        /// resource appears it is written as the plain amount; each later match adds twice the
-        /// amount.
+        /// text already in that row. If no row has that Tag, it adds a new row. Every amount counts
+        /// twice, as the credits row and the resource upkeep (cSbResource.Upkeep) count it.
         /// </summary>
         private void AddCosts(ListView Box, cResource Resource, uint Amount)
         {
@@ -225,7 +224,7 @@ namespace Brisavel.Pardus.Data
 
             lItem = Box.Items.Add(Resource.Name, Manager.Images16[Resource.Image]);
             lItem.Tag = Resource;
-            lItem.SubItems.Add(cManager.ConvertToPrice(Amount));
+            lItem.SubItems.Add(cManager.ConvertToPrice(Amount * 2));
         }
 
     }

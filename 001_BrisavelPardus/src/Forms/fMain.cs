@@ -435,9 +435,9 @@ namespace Brisavel.Pardus.Forms
 
         /// <summary>
         /// A fresh order goes to the shared details dialog. After the dialog closes, the order is
-        /// listed and added to SbOrders only if neither early return applies. Status 4 is the value
-        /// hidden together with the "Hide sold" box, so such an order is not listed while that box
-        /// is checked.
+        /// added to SbOrders unless it has no equipment, and listed unless it is hidden: status 4
+        /// is the value hidden together with the "Hide sold" box, so such an order is not listed
+        /// while that box is checked.
         /// </summary>
         private void bOrdNew_Click(object sender, System.EventArgs e)
         {
@@ -461,6 +461,9 @@ namespace Brisavel.Pardus.Forms
             if (this.mFormOrdDetails.Order.Equipment.Default)
                 return;
 
+            // Add to order statistics
+            this.Manager.SbOrders.Add(lOrder);
+
             // Does the order need to be displayed
             if (this.mFormOrdDetails.Order.Status == 4 && this.eOrdHideSold.Checked)
                 return;
@@ -470,9 +473,6 @@ namespace Brisavel.Pardus.Forms
             this.mFormOrdDetails.Order.Display(lListItem);
             // Add it to list
             this.eOrdList.Items.Add(lListItem);
-
-            // Add to order statistics
-            this.Manager.SbOrders.Add(lOrder);
         }
 
         private void bOrdRemove_Click(object sender, System.EventArgs e)
@@ -636,7 +636,7 @@ namespace Brisavel.Pardus.Forms
 
                 // Updated voting instance
                 lVoting.Started = this.eVotStarted.Value;
-                lVoting.Finished = this.eVotFinished.Value;
+                lVoting.Finished = this.eVotFinished.Value == this.eVotFinished.MinDate ? Brisavel.Pardus.Data.cSbOrder.DATE_NONE : this.eVotFinished.Value;
                 lVoting.Topic = this.eVotTopic.Text;
                 // Vote counts are parsed with the price parser and cast to ushort, so only counts
                 // from 0 to 65535 are kept unchanged.
@@ -1200,7 +1200,7 @@ namespace Brisavel.Pardus.Forms
 
                 // Update display
                 this.eVotStarted.Value = lVoting.Started;
-                this.eVotFinished.Value = lVoting.Finished;
+                this.eVotFinished.Value = lVoting.Finished < this.eVotFinished.MinDate ? this.eVotFinished.MinDate : lVoting.Finished;
                 this.eVotTopic.Text = lVoting.Topic;
                 this.eVotYes.Text = cManager.ConvertToPrice(lVoting.Yes);
                 this.eVotNo.Text = cManager.ConvertToPrice(lVoting.No);
@@ -1724,8 +1724,8 @@ namespace Brisavel.Pardus.Forms
         }
 
         /// <summary>
-        /// A newly added page lands at the end, so the pages are re-sorted by caption. Tab order
-        /// then does not depend on the order in which pages were switched on. Hiding a page removes
+        /// A newly added page goes in at its place by caption. Tab order then does not depend on
+        /// the order in which pages were switched on. Hiding a page removes
         /// it without re-sorting, since the rest stay in order.
         /// </summary>
         private void DisplayTab(bool Visible, System.Windows.Forms.TabPage Page)
@@ -1735,22 +1735,13 @@ namespace Brisavel.Pardus.Forms
                 // If tab page has not been added to tab control
                 if (!this.eTabs.TabPages.Contains(Page))
                 {
-                    // Add tab page
-                    this.eTabs.TabPages.Add(Page);
-                    // For each position i, any later page whose caption sorts before it is swapped
-                    // in, so after the pass the captions are in ascending CompareTo order.
-                    // CompareTo is culture-aware. For j = i the comparison is 0 and nothing moves.
-                    for (int i = 0; i < this.eTabs.TabPages.Count; i++)
-                        for (int j = i; j < this.eTabs.TabPages.Count; j++)
-                            if (this.eTabs.TabPages[i].Text.CompareTo(this.eTabs.TabPages[j].Text) > 0)
-                            {
-                                // Exchange
-                                TabPage lTemp = this.eTabs.TabPages[i];
-                                // Assigning through the TabPages indexer replaces the page at that
-                                // position. lTemp holds page i, so both slots end up exchanged.
-                                this.eTabs.TabPages[i] = this.eTabs.TabPages[j];
-                                this.eTabs.TabPages[j] = lTemp;
-                            }
+                    // Add tab page before the first page whose caption sorts after it, so the
+                    // captions stay in ascending CompareTo order (culture-aware). Inserting keeps
+                    // every page a child of the tab control, which swapping through the TabPages
+                    // indexer does not under Mono.
+                    int i = 0;
+                    while (i < this.eTabs.TabPages.Count && this.eTabs.TabPages[i].Text.CompareTo(Page.Text) <= 0) i++;
+                    this.eTabs.TabPages.Insert(i, Page);
                 }
             }
             else

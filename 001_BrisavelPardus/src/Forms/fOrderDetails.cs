@@ -447,13 +447,15 @@ namespace Brisavel.Pardus.Forms
 				Order.PilotName=ePilotName.Text;
 				Order.PilotAlly=ePilotAlly.Checked;
 				Order.Status=(byte)((cNamedObject)eStatus.SelectedItem).Object;
-				Order.Ordered=eOrdered.Value;
-				Order.Finished=eFinished.Value;
-				Order.Sold=eSold.Value;
+				// A picker at its MinDate stands for DATE_NONE, which it cannot show
+				Order.Ordered=eOrdered.Value==eOrdered.MinDate?Data.cSbOrder.DATE_NONE:eOrdered.Value;
+				Order.Finished=eFinished.Value==eFinished.MinDate?Data.cSbOrder.DATE_NONE:eFinished.Value;
+				Order.Sold=eSold.Value==eSold.MinDate?Data.cSbOrder.DATE_NONE:eSold.Value;
 				Order.Price=(uint)cManager.ConvertFromPrice(ePrice.Text);
 				Order.Profit=(uint)cManager.ConvertFromPrice(eProfit.Text);
 				Order.Comment=eComment.Text;
 				Order.DiscountPaid=eDiscountPaid.Checked;
+				Order.Dividend=eDividend.Checked;
 				// Status 4 is the one that stamps a sold date. Stock is only offered for removal
 				// when the first list entry is not selected and the item is still in stock, so the
 				// count never drops below zero here.
@@ -472,18 +474,18 @@ namespace Brisavel.Pardus.Forms
 			{
 				case 3:
 					eFinished.Value=DateTime.Now;
-					eSold.Value=Data.cSbOrder.DATE_NONE;
+					eSold.Value=eSold.MinDate;
 					break;
 				case 4:
-					// A finish date earlier than DATE_NONE is kept. Any other value is stamped
+					// A finish date already set is kept. No finish date (MinDate) is stamped
 					// with the current time, like the sold date.
-					if(eFinished.Value>=Data.cSbOrder.DATE_NONE)
+					if(eFinished.Value==eFinished.MinDate)
 						eFinished.Value=DateTime.Now;
 					eSold.Value=DateTime.Now;
 					break;
 				default:
-					eFinished.Value=Data.cSbOrder.DATE_NONE;
-					eSold.Value=Data.cSbOrder.DATE_NONE;
+					eFinished.Value=eFinished.MinDate;
+					eSold.Value=eSold.MinDate;
 					break;
 			}
 		}
@@ -499,9 +501,9 @@ namespace Brisavel.Pardus.Forms
 			eDividend.Checked=Order.Dividend;
 			// The dates are set only after the status list is filled. If filling it selects an
 			// entry, eStatus_SelectedIndexChanged fires and overwrites the date pickers.
-			eOrdered.Value=Order.Ordered;
-			eFinished.Value=Order.Finished;
-			eSold.Value=Order.Sold;
+			eOrdered.Value=Order.Ordered<eOrdered.MinDate?eOrdered.MinDate:Order.Ordered;
+			eFinished.Value=Order.Finished<eFinished.MinDate?eFinished.MinDate:Order.Finished;
+			eSold.Value=Order.Sold<eSold.MinDate?eSold.MinDate:Order.Sold;
 			ePrice.Text=cManager.ConvertToPrice(Order.Price);
 			eProfit.Text=cManager.ConvertToPrice(Order.Profit);
 			eComment.Text=Order.Comment;

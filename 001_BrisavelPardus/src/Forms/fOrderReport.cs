@@ -163,10 +163,35 @@ namespace Brisavel.Pardus.Forms
 		
 		private void DisplayQuoteBB()
 		{
+			// The listing goes into a code block so the forum keeps its columns.
+			StringBuilder Result = new StringBuilder(1024 + List.SelectedItems.Count * 128);
+			Result.Append("[b]=== Quote ===[/b]");
+			Result.Append("\r\n\r\n[b]Starbase:[/b] ");
+			Result.Append(Manager.SbConfig.Name);
+			Result.Append("\r\n[b]Location:[/b] ");
+			Result.Append(Manager.SbConfig.Location);
+			Result.Append("\r\n\r\n[code]\r\n");
+			DisplayInfo(Result);
+			Result.Append("\r\n[/code]\r\n\r\nPlease send me a PM if you want to order. Always have a safe trip to our base !");
+			
+			eReport.Text = Result.ToString();
 		}
 		
 		private void DisplayQuotePM()
 		{
+			StringBuilder Result = new StringBuilder(1024 + List.SelectedItems.Count * 128);
+			Result.Append("=== Quote ===");
+			Result.Append("\r\n\r\nStarbase: ");
+			Result.Append(Manager.SbConfig.Name);
+			Result.Append("\r\nLocation: ");
+			Result.Append(Manager.SbConfig.Location);
+			Result.Append("\r\n\r\nOur offer for the stuff you asked for:\r\n\r\n");
+			DisplayInfo(Result);
+			
+			Result.Append("\r\n\r\nPlease send me a PM if you want to order it.\r\n" +
+				"\r\nIt is a pleasure doing business with you. Always have a safe trip to our base !");
+			
+			eReport.Text = Result.ToString();
 		}
 		
 		private void DisplayInternal()
