@@ -142,6 +142,7 @@ namespace Brisavel.Pardus {
 				DefaultPage(Url, PAGE_STAT_ONLINE, ref mMainStatistics);
 				DefaultPage(Url, PAGE_STAT_TOP20, ref mMainStatistics);
 				DefaultPage(Url, PAGE_STAT_FACTIONS, ref mMainStatistics);
+				DefaultPage(Url, PAGE_STAT_ALLIANCES, ref mMainStatistics);
 				DefaultPage(Url, PAGE_STAT_PARDUS, ref mMainStatistics);
 				DefaultPage(Url, PAGE_STAT_WARS, ref mMainStatistics);
 				DefaultPage(Url, PAGE_CHAT_GENERAL, ref mMainChat);
