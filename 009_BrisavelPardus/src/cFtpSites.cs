@@ -40,8 +40,10 @@ namespace Brisavel.Pardus
         public cFtpSite Add()
         {
             cFtpSite Site = new cFtpSite();
-            // The new site goes in under its initial name, so a second Add before that name
-            // changes would throw on the duplicate key.
+            // The new site goes in under its initial name; a site still under that name (its
+            // dialog cancelled) is handed out again instead of a second one.
+            if (mItems.ContainsKey(Site.Name))
+                return (cFtpSite)mItems[Site.Name];
             mItems.Add(Site.Name, Site);
             return Site;
         }

@@ -237,6 +237,8 @@ namespace Brisavel.Pardus.Tests
 				Field<TabControl>(Config, "eTabs").SelectedTab = Field<TabPage>(Config, "pGenFtp");
 				var Sites = Field<ListView>(Config, "eFtpSites");
 
+				// A cancelled site stays under its first name and is the one the next Create edits.
+				Drive(() => On(Config, "bFtpCreate_Click"), When("fConfigFtp", D => Field<Button>(D, "bCancel").PerformClick()));
 				Drive(() => On(Config, "bFtpCreate_Click"),
 					When("fConfigFtp", D => {
 						Field<TextBox>(D, "eName").Text = Name;
@@ -247,7 +249,7 @@ namespace Brisavel.Pardus.Tests
 						Field<TextBox>(D, "ePassword").Text = "secret";
 						Field<Button>(D, "bUpdate").PerformClick();
 					}));
-				ListViewItem Row = Sites.Items[Sites.Items.Count - 1];
+				ListViewItem Row = Sites.Items.Cast<ListViewItem>().Single(Item => Item.Text == Name);
 				Assert.Equal(Name, Row.Text);
 				Assert.Equal("2121", Row.SubItems[2].Text);
 				Assert.Contains(cConfig.FtpSites[Name], Field<ComboBox>(Config, "eHelpizerWebFtp").Items.Cast<object>());

@@ -172,8 +172,8 @@ namespace Brisavel.Pardus.Forms {
 			iWindow = new fConfigFtp();
 			iWindow.FtpSite = iFtpSite;
 			iWindow.ShowDialog(this);
-			iListViewItem = eFtpSites.Items.Add("");
-			iFtpSite.Display(iListViewItem);
+			// The whole list is shown again, as the site may be one already listed.
+			cConfig.FtpSites.Display(eFtpSites);
 
 			// Refreshes the six FTP combos, which otherwise would not list the new site.
 			DisplayFtpSites();
