@@ -119,6 +119,8 @@ namespace Brisavel.Pardus.Forms
 			Manager.SbConfig.StockSystem = (byte) eStockSystem.SelectedIndex;
 
 			Manager.SbStockholders.Flush();
+			// The sale prices follow the steps and the rounding
+			Manager.SbEquipments.Flush();
 			this.Close();
 		}
 
