@@ -75,7 +75,7 @@ namespace Brisavel.Pardus
             mTabAnnColumns = new short[TAB_ANN_COLUMNS] { 64, 40, 128, 196 };
             mTabConColumns = new short[TAB_CON_COLUMNS] { 160, 64, 64, 64, 64, 64, 48, 64, 64, 48, 48 };
             mTabInvColumns = new short[TAB_INV_COLUMNS] { 160, 60 };
-            mTabInrColumns = new short[] { 160, 60, 60, 60, 60, 60 };
+            mTabInrColumns = new short[TAB_INR_COLUMNS] { 160, 60, 60, 60, 60, 60, 60 };
             mTabOrdColumns = new short[TAB_ORD_COLUMNS] { 160, 66, 66, 66, 95, 64, 64, 58, 120 };
             mTabResColumns = new short[TAB_RES_COLUMNS] { 160, 64, 64, 64, 64, 64, 64 };
             mTabStoColumns = new short[TAB_STO_COLUMNS] { 160, 163, 60, 105, 60, 60, 60 };

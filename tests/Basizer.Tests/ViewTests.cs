@@ -47,6 +47,8 @@ namespace Brisavel.Pardus.Basizer.Tests
 				B.Call("nVieReset_Click");
 				Assert.Equal("pAcc pAnn pCon pInv pOrd pPri pSto", Tabs(B));
 				Assert.Equal(160, B.List("eOrdList").Columns[0].Width);
+				// The inventory's resource list has seven columns; the last, ticks left, shows too.
+				Assert.Equal(60, B.List("eInvRes").Columns[6].Width);
 			}
 		}
 	}
