@@ -33,6 +33,8 @@ namespace Brisavel.Pardus.Basizer.Tests
 			using (cBasizer B = new cBasizer())
 			{
 				B.Open("pPri");
+				// The price boxes lie on the page, where a user reaches them.
+				Assert.True(Get<Control>(B.Main, "groupBox2").Right <= Get<Control>(B.Main, "pPri").Width);
 				Prices(B, "Food", "30", "abc", "36", "18");
 				Prices(B, "Hydrogen Fuel", "55", "45", "70", "50");
 				cSbResource Food = B.Manager.SbResources[(cResource)B.Manager.Resources.GetByKey("food")];

@@ -277,6 +277,11 @@ namespace Brisavel.Pardus.Forms
             // cApplication receives the form only after InitializeComponent, so all controls
             // already exist when it is constructed.
             this.mApplication = new cApplication(this);
+
+            // Mono scales the form to its font before Load and lays the tab pages out halfway,
+            // which moves their right-anchored controls out of sight; the pages' layout waits
+            // until fMain_Load.
+            foreach (TabPage lPage in this.eTabs.TabPages) lPage.SuspendLayout();
         }
 
         /// <summary>
@@ -1244,6 +1249,8 @@ namespace Brisavel.Pardus.Forms
         /// </summary>
         private void fMain_Load(object sender, System.EventArgs e)
         {
+            foreach (TabPage lPage in this.eTabs.TabPages) lPage.ResumeLayout();
+
             // Every list that shows equipment or resources shares the manager's 16-pixel image
             // list.
             this.eConList.SmallImageList = this.Manager.Images16.Images;
