@@ -174,7 +174,7 @@ namespace Brisavel.Pardus.Tools
 
 			// Starbases: faction, player owned, stage, build fields, production, upkeep per 100,000 workers.
 			Write("Starbases",
-				new object[] { 0, "none", "(none)", "", Starbase(0, false, 0, new int[0], new int[0], new int[0]) },
+				new object[] { 0, "none", "(none)", "", Starbase(0, true, 0, new int[0], new int[0], new int[0]) },
 				new object[] { 1, "player starbase", "Player Starbase", "A starbase of a neutral pilot.", Starbase(1, true, 1, new int[] { 1, 2, 3, 4, 5 }, new int[] { 7, 40 }, new int[] { 1, 100, 2, 75, 3, 100 }) },
 				new object[] { 2, "federation player starbase", "Federation Player Starbase", "A starbase of a Federation pilot.", Starbase(2, true, 1, new int[] { 1, 2, 3, 4 }, new int[] { 7, 40, 6, 10 }, new int[] { 1, 100, 2, 80, 3, 100 }) },
 				new object[] { 3, "empire player starbase", "Empire Player Starbase", "A starbase of an Empire pilot.", Starbase(3, true, 1, new int[] { 1, 2, 3, 4 }, new int[] { 7, 40, 5, 15 }, new int[] { 1, 100, 2, 80, 3, 100 }) },
