@@ -12,20 +12,20 @@ namespace Brisavel.Pardus.Basizer.Tests
 	public class GeneralTests
 	{
 		[Fact]
-		public void BasicSettingsAskedOnFirstStartRefuseBaseWithoutField()
+		public void BasicSettingsAskedOnFirstStartRefuseBaseWithoutType()
 		{
 			using (cBasizer B = new cBasizer(false))
 			{
 				B.OnDialog("fGeneralConfig", delegate(Form F) {
 					Pick(Get<ComboBox>(F, "eOwner"), "Pilot");
-					Pick(Get<ComboBox>(F, "eType"), "Player Starbase");
+					Pick(Get<ComboBox>(F, "eField"), "Asteroids");
 					Text(F, "eName", "Ceres Yard");
 					Text(F, "eWorkers", "1,200");
 					B.Answer();
 					Call(F, "bUpdate_Click");
-					Assert.Contains("no valid field", B.Message);
+					Assert.Contains("no valid type", B.Message);
 					Assert.True(F.Visible);
-					Pick(Get<ComboBox>(F, "eField"), "Asteroids");
+					Pick(Get<ComboBox>(F, "eType"), "Player Starbase");
 					Call(F, "bUpdate_Click");
 				});
 				B.Open();
