@@ -180,20 +180,29 @@ namespace Brisavel.Pardus.Basizer.Tests
 		}
 
 		/// <summary>
-		/// Chooses File in the next open file dialog, as a user types it and presses Open.
+		/// Chooses File in the next open file dialog, as a user types it and presses Open: first its
+		/// folder, since Mono's dialog refuses Open with a message box while the folder it remembers
+		/// in ~/.mono/mwf_config (or the Desktop it falls back to) is gone, then the file itself.
 		/// </summary>
 		public void ChooseFile(string File)
 		{
-			OnDialog("DialogForm", delegate(Form F) {
+			int Tries = 0;
+			System.Windows.Forms.Timer T = new System.Windows.Forms.Timer { Interval = 50 };
+			T.Tick += delegate {
+				Form Dialog = null;
+				foreach (Form F in Application.OpenForms)
+					if (F.GetType().Name == "DialogForm" && F.Visible) Dialog = F;
+				if (Dialog == null) { if (Tries > 0) T.Stop(); return; }
 				ComboBox Name = null;
 				Button Open = null;
-				Walk(F, delegate(Control C) {
+				Walk(Dialog, delegate(Control C) {
 					if (C.GetType() == typeof(ComboBox) && ((ComboBox)C).DropDownStyle == ComboBoxStyle.DropDown) Name = (ComboBox)C;
 					if (C is Button && C.Text.Replace("&", "") == "Open") Open = (Button)C;
 				});
-				Name.Text = File;
-				Open.PerformClick();
-			});
+				Name.Text = Tries++ == 0 ? Path.GetDirectoryName(File) : File;
+				Dialog.BeginInvoke((MethodInvoker)Open.PerformClick);
+			};
+			T.Start();
 		}
 
 		static void Walk(Control C, Action<Control> Action)
