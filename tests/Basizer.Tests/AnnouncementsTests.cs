@@ -6,7 +6,7 @@ using static Brisavel.Pardus.Basizer.Tests.cBasizer;
 namespace Brisavel.Pardus.Basizer.Tests
 {
 	/// <summary>
-	/// Announcements tab: new (in the category shown), update, category filter.
+	/// Announcements tab: new (in the category shown), update, remove, category filter.
 	/// </summary>
 	[Collection("cConfig")]
 	public class AnnouncementsTests
@@ -41,6 +41,24 @@ namespace Brisavel.Pardus.Basizer.Tests
 				cSbAnnouncement A = B.Manager.SbAnnouncements[0];
 				Assert.Equal(new object[] { "Prices", "Ally discount 30%.", (byte)2, (byte)0 }, new object[] { A.Title, A.Text, A.Major, A.Minor });
 				Assert.Equal("2.0", B.List("eAnnList").Items[0].SubItems[1].Text);
+			}
+		}
+
+		[Fact]
+		public void RemoveIsGoneAfterARestart()
+		{
+			using (cBasizer B = new cBasizer())
+			{
+				B.Open("pAnn");
+				B.Call("bAnnNew_Click");
+				B.Call("bAnnNew_Click");
+				B.Manager.SbAnnouncements[1].Title = "Kept";
+				Select(B.List("eAnnList"), 0);
+				B.Call("bAnnRemove_Click");
+				Assert.Single(B.List("eAnnList").Items);
+				B.Main.Close();
+				cSbManager M = Start();
+				Assert.Equal(new object[] { 1, "Kept" }, new object[] { M.SbAnnouncements.Count, M.SbAnnouncements[0].Title });
 			}
 		}
 

@@ -38,6 +38,12 @@ namespace Brisavel.Pardus.Data
     } // Add()
 
 
+    public void Remove(cSbAnnouncement Item)
+    {
+      mItems.Remove(Item);
+    } // Remove()
+
+
     /// <summary>
     /// Shows only items of the given category; CATEGORY_NONE lists the uncategorized ones.
     /// </summary>

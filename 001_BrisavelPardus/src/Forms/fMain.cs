@@ -383,6 +383,13 @@ namespace Brisavel.Pardus.Forms
 
         private void bAnnRemove_Click(object sender, System.EventArgs e)
         {
+            if (this.eAnnList.SelectedItems.Count > 0)
+            {
+                // Remove the selected announcement from the manager
+                this.Manager.SbAnnouncements.Remove((Brisavel.Pardus.Data.cSbAnnouncement)this.eAnnList.SelectedItems[0].Tag);
+
+                this.UpdateTab();
+            }
         }
 
         /// <summary>
