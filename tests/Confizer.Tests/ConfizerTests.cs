@@ -162,6 +162,7 @@ namespace Brisavel.Pardus.Tests
 		public void FirstStartWithoutAccountOpensSettingsToCreateOneAndSavesIt()
 		{
 			Form First = null;
+			bool[] Enabled = null;
 			MethodInfo Main = typeof(cMain).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
 
 			Drive(() => Main.Invoke(null, null),
@@ -172,6 +173,10 @@ namespace Brisavel.Pardus.Tests
 					Pick(A, "eRace", "Human Male");
 					Pick(A, "eFaction", "Neutral");
 					Pick(A, "eShip", "Hawk");
+					Enabled = new[] { Field<ComboBox>(A, "eLaser2").Enabled, Field<ComboBox>(A, "eLaser3").Enabled,
+						Field<ComboBox>(A, "eMissile1").Enabled, Field<ComboBox>(A, "eMissile2").Enabled };
+					Pick(A, "eLaser2", "Impulse Laser");
+					Pick(A, "eMissile1", "P80 Sidewinder");
 					Field<TextBox>(A, "eShipName").Text = "Dawn";
 					On(A, "bUpdate_Click");
 				}),
@@ -186,9 +191,12 @@ namespace Brisavel.Pardus.Tests
 				}));
 
 			Assert.True(File.Exists(cConfig.SdkConfigPath + "/Config.mxf"));
+			// The picked ship's 3 laser and 2 missile pods enable as many boxes.
+			Assert.Equal(new[] { true, false, true, false }, Enabled);
 			cAccount Saved = new cCatalogues().Accounts["Nova Pilot"];
 			Assert.Equal("Hawk", Saved.Ship.Name);
 			Assert.Equal("Dawn", Saved.ShipName);
+			Assert.Equal(new[] { "Impulse Laser", "P80 Sidewinder" }, new[] { Saved.Lasers[2].Name, Saved.Missiles[1].Name });
 			Assert.Equal("orion", Saved.Universe.Key);
 		}
 

@@ -1710,6 +1710,9 @@ namespace Brisavel.Pardus.Forms
     private void eShip_SelectedIndexChanged(object sender, System.EventArgs e)
     {
       eShipImage.Image = Manager.Images32[Manager.Images32[((cPardusItem)((cNamedObject)eShip.SelectedItem).Object).Image]];
+      // The ship and faction picked in the dialog; Account takes them only in bUpdate_Click.
+      cShip lShip = (cShip)((cNamedObject)eShip.SelectedItem).Object;
+      cFaction lFaction = (cFaction)((cNamedObject)eFaction.SelectedItem).Object;
 
         // Box i is enabled only when the pod count is at least i + 1. With 2 laser pods, boxes 0
         // and 1 are enabled, and boxes 2 to 4 are disabled but still filled. Slots beyond the
@@ -1718,11 +1721,11 @@ namespace Brisavel.Pardus.Forms
         {
           ComboBox Box = GetLaserBox(i);
           Box.Items.Clear();
-          Box.Enabled = Account.Ship.PodsLaser >= (i + 1);
+          Box.Enabled = lShip.PodsLaser >= (i + 1);
           if (Account.Lasers.Length > i)
-            Manager.Lasers.Display(Box, Account.Lasers[i], Account.Faction, true);
+            Manager.Lasers.Display(Box, Account.Lasers[i], lFaction, true);
           else
-            Manager.Lasers.Display(Box, Manager.Lasers.Default, Account.Faction, true);
+            Manager.Lasers.Display(Box, Manager.Lasers.Default, lFaction, true);
         }
 
         // The same rule applies to the 16 missile boxes. For example, 6 missile pods enable boxes
@@ -1731,11 +1734,11 @@ namespace Brisavel.Pardus.Forms
         {
           ComboBox Box = GetMissileBox(i);
           Box.Items.Clear();
-          Box.Enabled = Account.Ship.PodsMissile >= (i + 1);
+          Box.Enabled = lShip.PodsMissile >= (i + 1);
           if (Account.Missiles.Length > i)
-            Manager.Missiles.Display(Box, Account.Missiles[i], Account.Faction, true);
+            Manager.Missiles.Display(Box, Account.Missiles[i], lFaction, true);
           else
-            Manager.Missiles.Display(Box, Manager.Missiles.Default, Account.Faction, true);
+            Manager.Missiles.Display(Box, Manager.Missiles.Default, lFaction, true);
         }
 
         // Specials have no pod count, so all 12 boxes stay enabled and are always filled.
@@ -1744,9 +1747,9 @@ namespace Brisavel.Pardus.Forms
           ComboBox Box = GetSpecialBox(i);
           Box.Items.Clear();
           if (Account.Specials.Length > i)
-            Manager.Specials.Display(Box, Account.Specials[i], Account.Faction, true);
+            Manager.Specials.Display(Box, Account.Specials[i], lFaction, true);
           else
-            Manager.Specials.Display(Box, Manager.Specials.Default, Account.Faction, true);
+            Manager.Specials.Display(Box, Manager.Specials.Default, lFaction, true);
         }
     }
 
