@@ -70,7 +70,7 @@ namespace Brisavel.Pardus {
 		}
 
 		public bool DoHeadBeforeNavigate(string Url) {
-			return Url.IndexOf(PAGE_HEAD)< 0;
+			return Url.IndexOf(PAGE_HEAD)< 0&& Url.IndexOf("/bulletin_board_accept.php")< 0;
 		}
 
 		public bool DoMainBeforeNavigate(string Url) {

@@ -221,6 +221,22 @@ public class cGamizerTests : IClassFixture<cGameServer>, IDisposable
 	}
 
 	[Fact]
+	public void BulletinBoardAcceptOpensInTheHeadPane()
+	{
+		cGmManager M = Logon();
+		M.GoMain("/bulletin_board.php");
+		WaitMain(ORION + "/bulletin_board.php");
+		((mshtml.HTMLInputElement)((mshtml.HTMLDocument)F.eMain.Document).getElementsByTagName("input").item(1)).click();
+		WaitFor(() => F.eHead.LocationURL == ORION + "/bulletin_board_accept.php?id=1" && F.eHead.ReadyState == SHDocVw.tagREADYSTATE.READYSTATE_COMPLETE);
+		Assert.Equal(ORION + "/bulletin_board.php", F.eMain.LocationURL);
+		M.GoHead("/news.php");
+		Assert.Equal(ORION + "/bulletin_board_accept.php?id=1", F.eHead.LocationURL);
+		F.eStatusMsg.Text = "";
+		M.GoHead("/msgframe.php");
+		WaitFor(() => F.eStatusMsg.Text == "Msg: 2");
+	}
+
+	[Fact]
 	public void HeadAlertsShowInStatusPanelsAndOpenTheirPage()
 	{
 		Logon();
