@@ -73,6 +73,11 @@ namespace Brisavel.Pardus {
 			return Url.IndexOf(PAGE_HEAD)< 0&& Url.IndexOf("/bulletin_board_accept.php")< 0;
 		}
 
+		public void DoHeadNavigateComplete(string Url) {
+			// The message frame loads beside the main page; only a page redirected into the head is reported.
+			if (Url.IndexOf(PAGE_HEAD)< 0) GmStatus.DisplayReady("Done.", Url);
+		}
+
 		public bool DoMainBeforeNavigate(string Url) {
 			return false;
 		}

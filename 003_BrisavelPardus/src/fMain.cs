@@ -182,6 +182,7 @@ namespace Brisavel.Pardus.Forms {
 			this.eHead.Size = new System.Drawing.Size(196, 40);
 			this.eHead.TabIndex = 0;
 			this.eHead.BeforeNavigate2 += new AxSHDocVw.DWebBrowserEvents2_BeforeNavigate2EventHandler(this.eHead_BeforeNavigate2);
+			this.eHead.NavigateComplete2 += new AxSHDocVw.DWebBrowserEvents2_NavigateComplete2EventHandler(this.eHead_NavigateComplete2);
 			// 
 			// eChat
 			// 
@@ -644,6 +645,10 @@ namespace Brisavel.Pardus.Forms {
 
 		private void eHead_BeforeNavigate2(object sender, AxSHDocVw.DWebBrowserEvents2_BeforeNavigate2Event e) {
 			e.cancel= Manager.DoHeadBeforeNavigate(e.uRL.ToString());
+		}
+
+		private void eHead_NavigateComplete2(object sender, AxSHDocVw.DWebBrowserEvents2_NavigateComplete2Event e) {
+			Manager.DoHeadNavigateComplete(e.uRL.ToString());
 		}
 
 		private void eTimer_Tick(object sender, System.EventArgs e) {

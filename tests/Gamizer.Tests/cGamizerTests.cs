@@ -228,7 +228,7 @@ public class cGamizerTests : IClassFixture<cGameServer>, IDisposable
 		WaitMain(ORION + "/bulletin_board.php");
 		((mshtml.HTMLInputElement)((mshtml.HTMLDocument)F.eMain.Document).getElementsByTagName("input").item(1)).click();
 		WaitFor(() => F.eHead.LocationURL == ORION + "/bulletin_board_accept.php?id=1" && F.eHead.ReadyState == SHDocVw.tagREADYSTATE.READYSTATE_COMPLETE);
-		Assert.Equal(ORION + "/bulletin_board.php", F.eMain.LocationURL);
+		Assert.Equal(new[] { ORION + "/bulletin_board.php", "Done.", F.eHead.LocationURL }, new[] { F.eMain.LocationURL, F.eStatusMessage.Text, F.eStatusUrl.Text });
 		M.GoHead("/news.php");
 		Assert.Equal(ORION + "/bulletin_board_accept.php?id=1", F.eHead.LocationURL);
 		F.eStatusMsg.Text = "";
