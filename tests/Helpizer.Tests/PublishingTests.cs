@@ -132,6 +132,12 @@ namespace Brisavel.Pardus.Web.Tests
 					Assert.Contains(Planet.Upkeep[Resource] + " " + Resource.Name, Detail);
 			}
 			Assert.Contains("mKeys=new Array(", Page("index.html"));
+
+			// Every local link and image of the written pages names a written or shipped file.
+			foreach (string Name in Directory.GetFiles(cConfig.SdkHelpPath, "*.html"))
+				foreach (Match Url in Regex.Matches(File.ReadAllText(Name), "(?:href|src)=\"([^\":#]+)\""))
+					Assert.True(File.Exists(Path.Combine(cConfig.SdkHelpPath, Url.Groups[1].Value)), Path.GetFileName(Name) + ": " + Url.Groups[1].Value);
+			Assert.Contains("href=\"" + mSite.Manager.Fields.Ematter.HelpKey + ".html\">eMatter", Page("map.html"));
 		}
 
 		[Fact]

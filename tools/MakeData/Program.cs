@@ -49,11 +49,11 @@ namespace Brisavel.Pardus.Tools
 			Write("Fields",
 				new object[] { 0, "none", "(none)", "", Field(0, 0, 0, 255, 0) },
 				new object[] { 1, "space", "Space", "Empty space.", Field(0, 0, 16, 10, 0) },
-				new object[] { 2, "energy", "Energy", "A field of energy.", Field(40, 40, 120, 11, 2) },
+				new object[] { 6, "energy", "Energy", "A field of energy.", Field(40, 40, 120, 11, 2) },
 				new object[] { 3, "dense energy", "Dense Energy", "A dense field of energy.", Field(60, 60, 170, 12, 2) },
 				new object[] { 4, "asteroids", "Asteroids", "An asteroid belt.", Field(90, 70, 50, 24, 4) },
 				new object[] { 5, "nebula gas", "Nebula Gas", "A gas nebula.", Field(120, 40, 120, 16, 8) },
-				new object[] { 6, "exotic matter", "Exotic Matter", "A field of exotic matter.", Field(40, 120, 40, 18, 9) },
+				new object[] { 2, "exotic matter", "Exotic Matter", "A field of exotic matter.", Field(40, 120, 40, 18, 9) },
 				new object[] { 7, "viral cloud", "Viral Cloud", "A viral cloud, slow to cross.", Field(150, 150, 30, 19, 0) });
 
 			// Ranks: faction, previous, next, required missions.
@@ -76,15 +76,16 @@ namespace Brisavel.Pardus.Tools
 				new object[] { 4, "em coating", "Electro-Magnetic Coating", "Coating against electro-magnetic weapons.", Eq(3, 4, 5, 21000, 13000, 0, 0, false, 0, 0), "category", 3, "strength", 2 },
 				new object[] { 5, "pardus armor", "Pardus Armor", "Armor of the Pardus creatures.", None(), "category", 4, "strength", 4 });
 
-			// Buildings: category (1 low, 2 medium, 3 high), illegal, build fields, production, upkeep per level 1.
+			// Buildings: category (1 low, 2 medium, 3 high, 4 non-player), illegal, build fields, production, upkeep per level 1.
 			Write("Buildings",
 				new object[] { 0, "none", "(none)", "", Building(0, false, new int[0], new int[0], new int[0]) },
 				new object[] { 1, "space farm", "Space Farm", "Grows food and water.", Building(1, false, new int[] { 1 }, new int[] { 1, 8, 3, 3 }, new int[] { 2, 4 }) },
-				new object[] { 2, "energy well", "Energy Well", "Collects energy.", Building(1, false, new int[] { 2, 3 }, new int[] { 2, 12 }, new int[] { 1, 2, 3, 2 }) },
+				new object[] { 2, "energy well", "Energy Well", "Collects energy.", Building(1, false, new int[] { 6, 3 }, new int[] { 2, 12 }, new int[] { 1, 2, 3, 2 }) },
 				new object[] { 3, "asteroid mine", "Asteroid Mine", "Mines ore.", Building(1, false, new int[] { 4 }, new int[] { 4, 10 }, new int[] { 1, 2, 2, 4 }) },
 				new object[] { 4, "smelting facility", "Smelting Facility", "Smelts ore into metal.", Building(2, false, new int[] { 1, 4 }, new int[] { 5, 6 }, new int[] { 1, 2, 2, 6, 4, 10 }) },
 				new object[] { 5, "electronics facility", "Electronics Facility", "Makes electronics.", Building(3, false, new int[] { 1 }, new int[] { 6, 4 }, new int[] { 1, 2, 2, 6, 3, 2, 5, 3 }) },
-				new object[] { 6, "drug station", "Drug Station", "Makes drugs.", Building(2, true, new int[] { 1, 5 }, new int[] { 10, 3 }, new int[] { 1, 3, 2, 4 }) });
+				new object[] { 6, "drug station", "Drug Station", "Makes drugs.", Building(2, true, new int[] { 1, 5 }, new int[] { 10, 3 }, new int[] { 1, 3, 2, 4 }) },
+				new object[] { 22, "trade outpost", "Trade Outpost", "Buys and sells the commodities of the trade outposts.", Building(4, false, new int[] { 1 }, new int[0], new int[0]) });
 
 			// Clusters: faction, homeworld, back colour, text colour.
 			Write("Clusters",
@@ -175,9 +176,9 @@ namespace Brisavel.Pardus.Tools
 			// Starbases: faction, player owned, stage, build fields, production, upkeep per 100,000 workers.
 			Write("Starbases",
 				new object[] { 0, "none", "(none)", "", Starbase(0, true, 0, new int[0], new int[0], new int[0]) },
-				new object[] { 1, "player starbase", "Player Starbase", "A starbase of a neutral pilot.", Starbase(1, true, 1, new int[] { 1, 2, 3, 4, 5 }, new int[] { 7, 40 }, new int[] { 1, 100, 2, 75, 3, 100 }) },
-				new object[] { 2, "federation player starbase", "Federation Player Starbase", "A starbase of a Federation pilot.", Starbase(2, true, 1, new int[] { 1, 2, 3, 4 }, new int[] { 7, 40, 6, 10 }, new int[] { 1, 100, 2, 80, 3, 100 }) },
-				new object[] { 3, "empire player starbase", "Empire Player Starbase", "A starbase of an Empire pilot.", Starbase(3, true, 1, new int[] { 1, 2, 3, 4 }, new int[] { 7, 40, 5, 15 }, new int[] { 1, 100, 2, 80, 3, 100 }) },
+				new object[] { 1, "player starbase", "Player Starbase", "A starbase of a neutral pilot.", Starbase(1, true, 1, new int[] { 1, 6, 3, 4, 5 }, new int[] { 7, 40 }, new int[] { 1, 100, 2, 75, 3, 100 }) },
+				new object[] { 2, "federation player starbase", "Federation Player Starbase", "A starbase of a Federation pilot.", Starbase(2, true, 1, new int[] { 1, 6, 3, 4 }, new int[] { 7, 40, 6, 10 }, new int[] { 1, 100, 2, 80, 3, 100 }) },
+				new object[] { 3, "empire player starbase", "Empire Player Starbase", "A starbase of an Empire pilot.", Starbase(3, true, 1, new int[] { 1, 6, 3, 4 }, new int[] { 7, 40, 5, 15 }, new int[] { 1, 100, 2, 80, 3, 100 }) },
 				new object[] { 4, "federation starbase", "Federation Starbase", "A Federation military base.", Starbase(2, false, 3, new int[] { 1 }, new int[0], new int[] { 1, 200, 3, 200 }) });
 
 			// Universes: premium.
