@@ -186,23 +186,22 @@ namespace Brisavel.Pardus.Basizer.Tests
 		/// </summary>
 		public void ChooseFile(string File)
 		{
-			int Tries = 0;
-			System.Windows.Forms.Timer T = new System.Windows.Forms.Timer { Interval = 50 };
-			T.Tick += delegate {
-				Form Dialog = null;
-				foreach (Form F in Application.OpenForms)
-					if (F.GetType().Name == "DialogForm" && F.Visible) Dialog = F;
-				if (Dialog == null) { if (Tries > 0) T.Stop(); return; }
-				ComboBox Name = null;
-				Button Open = null;
-				Walk(Dialog, delegate(Control C) {
-					if (C.GetType() == typeof(ComboBox) && ((ComboBox)C).DropDownStyle == ComboBoxStyle.DropDown) Name = (ComboBox)C;
-					if (C is Button && C.Text.Replace("&", "") == "Open") Open = (Button)C;
-				});
-				Name.Text = Tries++ == 0 ? Path.GetDirectoryName(File) : File;
-				Dialog.BeginInvoke((MethodInvoker)Open.PerformClick);
-			};
-			T.Start();
+			OnDialog("DialogForm", delegate(Form F) {
+				Enter(F, Path.GetDirectoryName(File));
+				OnDialog("DialogForm", delegate(Form G) { Enter(G, File); });
+			});
+		}
+
+		static void Enter(Form Dialog, string Text)
+		{
+			ComboBox Name = null;
+			Button Open = null;
+			Walk(Dialog, delegate(Control C) {
+				if (C.GetType() == typeof(ComboBox) && ((ComboBox)C).DropDownStyle == ComboBoxStyle.DropDown) Name = (ComboBox)C;
+				if (C is Button && C.Text.Replace("&", "") == "Open") Open = (Button)C;
+			});
+			Name.Text = Text;
+			Open.PerformClick();
 		}
 
 		static void Walk(Control C, Action<Control> Action)
