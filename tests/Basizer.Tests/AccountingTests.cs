@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using Brisavel.Pardus.Data;
 using Xunit;
@@ -29,6 +30,14 @@ namespace Brisavel.Pardus.Basizer.Tests
 			O.Profit = Profit;
 			O.Dividend = Dividend;
 			M.SbOrders.Add(O);
+		}
+
+		static void Sheet(cSbManager M, int DaysAgo, int Cash)
+		{
+			cSbAccounting A = new cSbAccounting(M);
+			A.Date = DateTime.Today.AddDays(-DaysAgo);
+			A.AssetsCash = Cash;
+			M.SbAccountings.Add(A);
 		}
 
 		static cSbAccounting NewBalance(cBasizer B, string Cash, string Fund)
@@ -118,6 +127,26 @@ namespace Brisavel.Pardus.Basizer.Tests
 				B.Call("bAccRemove_Click");
 				Assert.Equal(0, B.Manager.SbAccountings.Count);
 				Assert.Empty(B.List("eAccList").Items);
+			}
+		}
+
+		/// <summary>
+		/// A balance's change is taken against the balance before it, also after that one is
+		/// removed.
+		/// </summary>
+		[Fact]
+		public void ChangeFollowsTheRemovalOfThePreviousBalance()
+		{
+			using (cBasizer B = new cBasizer())
+			{
+				Sheet(B.Manager, 2, 100);
+				Sheet(B.Manager, 1, 300);
+				Sheet(B.Manager, 0, 600);
+				B.Open("pAcc");
+				Assert.Equal("300", B.List("eAccList").Items[0].SubItems[2].Text);
+				Select(B.List("eAccList"), 1);
+				B.Call("bAccRemove_Click");
+				Assert.Equal("500", B.List("eAccList").Items[0].SubItems[2].Text);
 			}
 		}
 	}

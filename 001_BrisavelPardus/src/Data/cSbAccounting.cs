@@ -129,8 +129,8 @@ namespace Brisavel.Pardus.Data
       get { return AssetsCash+AssetsFund+AssetsEquipment+AssetsResources; }
     }
     /// <summary>
-    /// The previous sheet is looked up once and cached; after sheets are added, removed or
-    /// re-sorted the cached one can be out of date.
+    /// The previous sheet is looked up on each access, so it follows sheets being added, removed
+    /// or re-sorted.
     /// </summary>
     public int AssetsAlteration
     {
@@ -138,7 +138,7 @@ namespace Brisavel.Pardus.Data
       {
         // For the oldest sheet the lookup yields a fresh all-zero sheet, so its alteration equals
         // its own value.
-        if(mPrevious==null) mPrevious = Manager.SbAccountings.GetPrevious(this);
+        mPrevious = Manager.SbAccountings.GetPrevious(this);
         return Assets-mPrevious.Assets;
       }
     }
@@ -146,7 +146,7 @@ namespace Brisavel.Pardus.Data
     {
       get
       {
-        if(mPrevious==null) mPrevious = Manager.SbAccountings.GetPrevious(this);
+        mPrevious = Manager.SbAccountings.GetPrevious(this);
         return AssetsCash-mPrevious.AssetsCash;
       }
     }
@@ -154,7 +154,7 @@ namespace Brisavel.Pardus.Data
     {
       get
       {
-        if(mPrevious==null) mPrevious = Manager.SbAccountings.GetPrevious(this);
+        mPrevious = Manager.SbAccountings.GetPrevious(this);
         return AssetsEquipment-mPrevious.AssetsEquipment;
       }
     }
@@ -162,7 +162,7 @@ namespace Brisavel.Pardus.Data
     {
       get
       {
-        if(mPrevious==null) mPrevious = Manager.SbAccountings.GetPrevious(this);
+        mPrevious = Manager.SbAccountings.GetPrevious(this);
         return AssetsFund-mPrevious.AssetsFund;
       }
     }
@@ -170,7 +170,7 @@ namespace Brisavel.Pardus.Data
     {
       get
       {
-        if(mPrevious==null) mPrevious = Manager.SbAccountings.GetPrevious(this);
+        mPrevious = Manager.SbAccountings.GetPrevious(this);
         return AssetsResources-mPrevious.AssetsResources;
       }
     }
@@ -185,7 +185,7 @@ namespace Brisavel.Pardus.Data
     {
       get
       {
-        if(mPrevious==null) mPrevious = Manager.SbAccountings.GetPrevious(this);
+        mPrevious = Manager.SbAccountings.GetPrevious(this);
         return Balance-mPrevious.Balance;
       }
     }
@@ -197,7 +197,7 @@ namespace Brisavel.Pardus.Data
     {
       get
       {
-        if(mPrevious==null) mPrevious = Manager.SbAccountings.GetPrevious(this);
+        mPrevious = Manager.SbAccountings.GetPrevious(this);
         return Liabilities-mPrevious.Liabilities;
       }
     }
@@ -205,7 +205,7 @@ namespace Brisavel.Pardus.Data
     {
       get
       {
-        if(mPrevious==null) mPrevious = Manager.SbAccountings.GetPrevious(this);
+        mPrevious = Manager.SbAccountings.GetPrevious(this);
         return LiabilitiesFund-mPrevious.LiabilitiesFund;
       }
     }
@@ -213,7 +213,7 @@ namespace Brisavel.Pardus.Data
     {
       get
       {
-        if(mPrevious==null) mPrevious = Manager.SbAccountings.GetPrevious(this);
+        mPrevious = Manager.SbAccountings.GetPrevious(this);
         return LiabilitiesShares-mPrevious.LiabilitiesShares;
       }
     }
@@ -225,7 +225,7 @@ namespace Brisavel.Pardus.Data
     {
       get
       {
-        if(mPrevious==null) mPrevious = Manager.SbAccountings.GetPrevious(this);
+        mPrevious = Manager.SbAccountings.GetPrevious(this);
         return Profit-mPrevious.Profit;
       }
     }
@@ -233,7 +233,7 @@ namespace Brisavel.Pardus.Data
     {
       get
       {
-        if(mPrevious==null) mPrevious = Manager.SbAccountings.GetPrevious(this);
+        mPrevious = Manager.SbAccountings.GetPrevious(this);
         return ProfitAlly-mPrevious.ProfitAlly;
       }
     }
@@ -241,7 +241,7 @@ namespace Brisavel.Pardus.Data
     {
       get
       {
-        if(mPrevious==null) mPrevious = Manager.SbAccountings.GetPrevious(this);
+        mPrevious = Manager.SbAccountings.GetPrevious(this);
         return ProfitOpen-mPrevious.ProfitOpen;
       }
     }
@@ -253,7 +253,7 @@ namespace Brisavel.Pardus.Data
     {
       get
       {
-        if(mPrevious==null) mPrevious = Manager.SbAccountings.GetPrevious(this);
+        mPrevious = Manager.SbAccountings.GetPrevious(this);
         return Turnover-mPrevious.Turnover;
       }
     }
@@ -261,7 +261,7 @@ namespace Brisavel.Pardus.Data
     {
       get
       {
-        if(mPrevious==null) mPrevious = Manager.SbAccountings.GetPrevious(this);
+        mPrevious = Manager.SbAccountings.GetPrevious(this);
         return TurnoverAlly-mPrevious.TurnoverAlly;
       }
     }
@@ -269,7 +269,7 @@ namespace Brisavel.Pardus.Data
     {
       get
       {
-        if(mPrevious==null) mPrevious = Manager.SbAccountings.GetPrevious(this);
+        mPrevious = Manager.SbAccountings.GetPrevious(this);
         return TurnoverOpen-mPrevious.TurnoverOpen;
       }
     }
