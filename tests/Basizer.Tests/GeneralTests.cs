@@ -58,6 +58,25 @@ namespace Brisavel.Pardus.Basizer.Tests
 			}
 		}
 
+		/// <summary>
+		/// A price above the buy price (12,000) shows as a markup, in dark red.
+		/// </summary>
+		[Fact]
+		public void PriceAboveTheBuyPriceShowsAMarkup()
+		{
+			using (cBasizer B = new cBasizer())
+			{
+				cSbEquipment Sabre = B.Manager.SbEquipments[B.Manager.Equipments[1, 1]];
+				Sabre.PriceOpen = 13200;
+				Sabre.PriceAlly = 12600;
+				B.Open("pCon");
+				ListViewItem Row = B.List("eConList").Items[0];
+				Assert.Equal("+10%", Row.SubItems[6].Text);
+				Assert.Equal("+5%", Row.SubItems[9].Text);
+				Assert.Equal(System.Drawing.Color.DarkRed, Row.ForeColor);
+			}
+		}
+
 		[Fact]
 		public void ModulesGiveTheSlotsTheirChoices()
 		{

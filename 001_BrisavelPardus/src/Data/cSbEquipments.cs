@@ -192,8 +192,17 @@ namespace Brisavel.Pardus.Data
                         // Integer discount in whole percent, truncated. With PriceBuy 1000 and
                         // open price 855: 855*100/1000 = 85, so the result is 15 and the row shows
                         // "-15%".
-                        i = 100 - lPriceOpen * 100 / lEquipment.PriceBuy;
-                        lListViewItem.SubItems.Add("-" + i + "%");
+                        i = lPriceOpen * 100 / lEquipment.PriceBuy;
+                        if (i > 100)
+                        {
+                            lListViewItem.SubItems.Add("+" + (i - 100) + "%");
+                            i = 0;
+                        }
+                        else
+                        {
+                            i = 100 - i;
+                            lListViewItem.SubItems.Add("-" + i + "%");
+                        }
                         // Above 15% the row turns dark green and below 10% dark red, and this
                         // replaces the red set by the margin check. The ally discount further down
                         // shows a figure but never changes the colour.
@@ -212,8 +221,11 @@ namespace Brisavel.Pardus.Data
                     }
                     if (lEquipment.PriceBuy > 0)
                     {
-                        i = 100 - lPriceAlly * 100 / lEquipment.PriceBuy;
-                        lListViewItem.SubItems.Add("-" + i + "%");
+                        i = lPriceAlly * 100 / lEquipment.PriceBuy;
+                        if (i > 100)
+                            lListViewItem.SubItems.Add("+" + (i - 100) + "%");
+                        else
+                            lListViewItem.SubItems.Add("-" + (100 - i) + "%");
                     }
                     else lListViewItem.SubItems.Add("n/a");
 
