@@ -68,6 +68,29 @@ namespace Brisavel.Pardus.Basizer.Tests
 			}
 		}
 
+		/// <summary>
+		/// The profit button takes the price typed in the box, less the Sabre's costs of 9,000.
+		/// </summary>
+		[Fact]
+		public void ProfitIsTheEnteredPriceLessCosts()
+		{
+			using (cBasizer B = new cBasizer())
+			{
+				B.Open("pOrd");
+				string Profit = null;
+				B.OnDialog("fOrderDetails", delegate(Form F) {
+					Pick(Get<ComboBox>(F, "eEquipment"), "Ship: Sabre");
+					Text(F, "ePrice", "10,000");
+					Call(F, "bProfit_Click");
+					Profit = Text(F, "eProfit");
+					F.Close();
+				});
+				B.Call("bOrdNew_Click");
+				B.Check();
+				Assert.Equal("1,000", Profit);
+			}
+		}
+
 		[Fact]
 		public void CloneCopiesTheSelectedOrders()
 		{

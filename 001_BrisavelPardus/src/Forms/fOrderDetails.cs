@@ -427,9 +427,7 @@ namespace Brisavel.Pardus.Forms
 			Data.cEquipment vEquipment=(Data.cEquipment)((cNamedObject)eEquipment.SelectedItem).Object;
 				if(vEquipment.Default)
 					return;
-			uint vPrice2=ePilotAlly.Checked?
-				Manager.SbEquipments[vEquipment].PriceAlly:
-				Manager.SbEquipments[vEquipment].PriceOpen;
+			uint vPrice2=(uint)cManager.ConvertFromPrice(ePrice.Text);
 			eProfit.Text=cManager.ConvertToPrice((long)(vPrice2-Manager.SbEquipments[vEquipment].Costs));
 		}
 
