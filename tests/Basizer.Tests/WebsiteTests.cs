@@ -56,6 +56,13 @@ namespace Brisavel.Pardus.Web.Tests
 			News(cSbAnnouncement.CATEGORY_WELCOME, "Grand opening");
 			News(cSbAnnouncement.CATEGORY_CUSTOMERSINFO, "How to order");
 			News(cSbAnnouncement.CATEGORY_TRADERSINFO, "Ore wanted");
+			// A house rule numbered under a section that has no entry of its own.
+			cSbAnnouncement Rule = new cSbAnnouncement(Manager);
+			Rule.Category = cSbAnnouncement.CATEGORY_CONFIDENTIALRULES;
+			Rule.Major = 1;
+			Rule.Minor = 1;
+			Rule.Title = "Docking fees";
+			Manager.SbAnnouncements.Add(Rule);
 			cEquipment Sabre = Manager.Equipments[1, 1];
 			Manager.SbEquipments[Sabre].PriceOpen = 95000;
 			Manager.SbEquipments[Sabre].PriceAlly = 90000;
@@ -154,6 +161,7 @@ namespace Brisavel.Pardus.Web.Tests
 			Assert.Contains("654,321", Page(Private, "a_accountings.html"));
 			Assert.Contains("Dana Holt", Page(Private, "a_stockholders.html"));
 			Assert.Contains("Build a second shipyard", Page(Private, "a_votes.html"));
+			Assert.NotNull(Page(Private, "a_guidelines.html"));
 			Assert.Contains("function mxbx0", Page(Public, "mxhtml.js"));
 			Assert.Contains("function Update", Page(Private, "calc.js"));
 		}

@@ -84,6 +84,8 @@ namespace Brisavel.Pardus.Web
 		S.Append(A.Title);
 
 		// B is still null if a minor comes before any major in the sorted list.
+		if (B == null)
+		 continue;
 		B.AddNewLine();
 		T = new cHtmlText();
 		T.FontColor = Color.LightYellow;
