@@ -146,6 +146,7 @@ namespace Brisavel.Pardus.Web
 				if (a.Default)
 					continue;
 
+				if (Result[Result.Length - 1] == '\"') Result.Append(',');
 				Result.Append('\"');
 				Result.Append(Category);
 				Result.Append('|');
@@ -153,10 +154,9 @@ namespace Brisavel.Pardus.Web
 				Result.Append('|');
 				Result.Append(a.Name);
 				Result.Append('\"');
-				if (b < c.Length - 1) Result.Append(',');
 			}
 
-			if (Delimiter)
+			if (Delimiter && Result[Result.Length - 1] == '\"')
 				Result.Append(',');
 		}
 
@@ -174,13 +174,13 @@ namespace Brisavel.Pardus.Web
 				if (a.Default)
 					continue;
 
+				if (Result[Result.Length - 1] == '\"') Result.Append(',');
 				Result.Append('\"');
 				Result.Append(a.SearchKey);
 				Result.Append('\"');
-				if (c < b.Length - 1) Result.Append(',');
 			}
 
-			if (Delimiter)
+			if (Delimiter && Result[Result.Length - 1] == '\"')
 				Result.Append(',');
 		}
 
@@ -246,6 +246,7 @@ namespace Brisavel.Pardus.Web
 			AppendDat(a, 18, Manager.Ranks, true);
 			AppendDat(a, 19, Manager.Universes, false);
 
+			if (a[a.Length - 1] == ',') a.Length--;
 			a.Append(");");
 			return a.ToString();
 		}
@@ -280,6 +281,7 @@ namespace Brisavel.Pardus.Web
 			AppendKey(a, Manager.Ranks, true);
 			AppendKey(a, Manager.Universes, false);
 
+			if (a[a.Length - 1] == ',') a.Length--;
 			a.Append(");");
 			return a.ToString();
 		}
