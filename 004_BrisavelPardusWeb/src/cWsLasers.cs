@@ -120,17 +120,17 @@ namespace Brisavel.Pardus.Web
 					}
 					f[3].Add(h);
 
-					// Columns 4 to 6 are left empty when the value is zero or unknown.
-					if (d.Mass > 0)
+					// Columns 4 to 6 are left empty when the value is zero or unknown; NPC tables have none.
+					if (!d.Faction.Default && d.Mass > 0)
 						f[4].AddText(d.Mass, Color.Magenta);
 
-					if (d.PriceBuy > 0)
+					if (!d.Faction.Default && d.PriceBuy > 0)
 						RenderPrice(f[5], d.PriceBuy);
 
-					if (!d.RequiredRank.Default)
+					if (!d.Faction.Default && !d.RequiredRank.Default)
 						RenderItem(f[6], d.RequiredRank);
 
-					if (d.RequiredCrystals > 0)
+					if (!d.Faction.Default && d.RequiredCrystals > 0)
 					{
 						f[6].AddText(d.RequiredCrystals, Color.SeaGreen);
 						RenderItem(f[6], Manager.Resources.GetByKey("exotic crystal"));

@@ -259,5 +259,22 @@ namespace Brisavel.Pardus.Web.Tests
 					Assert.Contains(Building.Production[Resource] + " " + Resource.Name, Buildings);
 			}
 		}
+
+		/// <summary>
+		/// The NPC tables of lasers and missiles have no mass, price or requirements columns, so an
+		/// NPC weapon with a mass is listed without it.
+		/// </summary>
+		[Fact]
+		public void NpcWeaponsWithAMassAreListed()
+		{
+			cLaser Spike = (cLaser)mSite.Manager.Lasers.GetByKey("bio spike");
+			cMissile Acid = (cMissile)mSite.Manager.Missiles.GetByKey("acid spit");
+			Spike.Mass = 2;
+			Acid.Mass = 1;
+
+			Create(false, true);
+			Assert.Contains(">" + Spike.Name + "<", Page("lasers.html"));
+			Assert.Contains(">" + Acid.Name + "<", Page("missiles.html"));
+		}
 	}
 }
