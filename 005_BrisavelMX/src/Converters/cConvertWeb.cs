@@ -5,14 +5,14 @@ using System.Text;
 
 namespace Brisavel.MX.Converters {
 /// <summary>
-/// The Xtf converter keeps its parse state in static fields, so concurrent calls on different
-/// threads overwrite each other's input and position.
+/// The Xtf converter keeps its parse state in per-thread static fields, so concurrent calls on
+/// different threads keep their own input and position.
 /// </summary>
 public class cConvertWeb {
-  private static IDictionary mArguments;
-  private static bool mEncodingNative;
-  private static int mIndex;
-  private static string mValue;
+  [ThreadStatic] private static IDictionary mArguments;
+  [ThreadStatic] private static bool mEncodingNative;
+  [ThreadStatic] private static int mIndex;
+  [ThreadStatic] private static string mValue;
   private static Hashtable mDecodeXtfTagOperations;
 
   public static string EncodeColor(System.Drawing.Color Value) {
@@ -174,12 +174,8 @@ public class cConvertWeb {
         case ')':
         case ',':
         case '/':
-        case '?':
         case ':':
         case '@':
-        case '&':
-        case '=':
-        case '+':
         case '$': Result.Append(Char); continue;
       }
       if((Char >= 'a' && Char <= 'z') ||
