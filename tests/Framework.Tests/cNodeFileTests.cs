@@ -48,6 +48,7 @@ public class cNodeFileTests
 		Item.AddData("sold", true);
 		Item.AddData("colour", Color.FromArgb(255, 10, 20, 30));
 		Item.AddData("when", new DateTime(2009, 3, 15, 13, 45, 10));
+		Item.AddData("empty", null);
 		Item.AddRoot("note", "text");
 		File.Save();
 
@@ -61,6 +62,7 @@ public class cNodeFileTests
 		Assert.True(Back.GetBool("sold"));
 		Assert.Equal(Color.FromArgb(255, 10, 20, 30).ToArgb(), Back.GetColor("colour").ToArgb());
 		Assert.Equal(new DateTime(2009, 3, 15, 13, 45, 10), Back.GetDateTime("when"));
+		Assert.Equal("", Back.GetString("empty"));
 		Assert.Equal("text", Back["note"].ToString());
 	}
 

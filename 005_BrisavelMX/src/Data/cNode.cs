@@ -741,7 +741,7 @@ namespace Brisavel.MX.Data
 			if(Value is DateTime)
 				Value = ((DateTime)Value).ToUniversalTime().ToString("yyyy-MM-dd HH:mm:ss");
 
-			StringBuilder Result = new StringBuilder(Value.ToString());
+			StringBuilder Result = new StringBuilder(Value == null ? "" : Value.ToString());
 			Result.Replace("&", "&amp;");
 			Result.Replace("\"", "&quot;");
 			Result.Replace(">", "&gt;");
