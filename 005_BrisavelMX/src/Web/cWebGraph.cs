@@ -53,11 +53,11 @@ namespace Brisavel.MX.Web
 					Buffer.Append("<SPAN style=height:");
 					// Bar height in pixels is the cell value as an int, e.g. 42.7 becomes 43 px.
 					Buffer.Append(Data[j, i].ToInt());
-					Buffer.Append("px;width=");
+					Buffer.Append("px;width:");
 					Buffer.Append(Data.Columns[j].Style.Width);
-					Buffer.Append("px;border=");
+					Buffer.Append("px;border:");
 					Buffer.Append(Data.Columns[j].Style.ForeColor.Name);
-					Buffer.Append(";background=");
+					Buffer.Append(";background:");
 					Buffer.Append(Data.Columns[j].Style.BackColor.Name);
 					Buffer.Append(">&nbsp;</SPAN>");
 				}
