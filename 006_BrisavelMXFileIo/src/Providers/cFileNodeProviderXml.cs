@@ -149,7 +149,7 @@ namespace Brisavel.MX.FileIo.Providers
                     // The smallest type that fits is chosen, for example "200" gives byte and
                     // "70000" gives uint.
                     if ( ( Value64 >= byte.MinValue ) && ( Value64 <= byte.MaxValue ) ) return (byte)Value64;
-                    if ( ( Value64 >= ushort.MinValue ) && ( Value64 <= ushort.MinValue ) ) return (ushort)Value64;
+                    if ( ( Value64 >= ushort.MinValue ) && ( Value64 <= ushort.MaxValue ) ) return (ushort)Value64;
                     if ( ( Value64 >= uint.MinValue ) && ( Value64 <= uint.MaxValue ) ) return (uint)Value64;
                 }
                 else
