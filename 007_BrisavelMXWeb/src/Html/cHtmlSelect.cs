@@ -28,8 +28,9 @@ namespace Brisavel.MX.Web.Html
 				newRender.Attributes.Add("onchange", OnChange);
 			}
 
-			// Only width, onchange and the defaults are written. Child objects are not added here.
+			// Width, onchange, the defaults and the child objects are written.
 			AddDefaults(newRender);
+			AddChilds(newRender);
 
 			return newRender;
 
