@@ -49,12 +49,15 @@ namespace Brisavel.MX.Web.Html
 		public void Render(System.Text.StringBuilder Result)
 		{
 			// A bare SPAN with no attributes or styles emits only its content, with no wrapping
-			// tag; children are never rendered on this path.
+			// tag; children are rendered only when there is no content of its own.
 			if (Tag == "SPAN" && Attributes.Count == 0 && Styles.Count == 0)
 			{
 				if (Xtf != "") Html = cConvertWeb.EncodeXtf(Xtf);
 				if (Text != "") Html = cConvertWeb.EncodeText(Text);
 				Result.Append(Html);
+				if (Html == "")
+					for (int i = 0, loopTo = mItems.Count - 1; i <= loopTo; i++)
+						((cHtmlTag)mItems[i]).Render(Result);
 			}
 			else
 			{
