@@ -150,7 +150,7 @@ namespace Brisavel.MX.Web.Html
 				if (HtmlTag1.Tag == "SPAN")
 					HtmlTag1.Tag = "P";
 				else
-					HtmlTag2 = base.AddParent("P", HtmlTag1);
+					HtmlTag2 = base.AddParent("P", HtmlTag2);
 			}
 
 			// ** Style.
