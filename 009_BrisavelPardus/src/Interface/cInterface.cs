@@ -212,7 +212,7 @@ namespace Brisavel.Pardus.Interface
       {
       // The page already shown is reused as is for five minutes after it completed; after that it
       // is reloaded instead of navigated to again.
-      if(Interface == mInterface)
+      if(Interface == mInterface && Universe == mUniverse)
         {
         if(mCompleted.AddMinutes(5) > DateTime.Now) return true;
         mLoading = true;
