@@ -160,10 +160,10 @@ namespace Brisavel.Pardus.Map {
         if (MapSector.Y < mMinY) mMinY = MapSector.Y;
         mIds[Index++] = MapSector.Id;
       }
-      // The size is zero when max does not exceed min, so a single column gives 0 rather than 1.
+      // The size is zero when max is below min, so an empty map gives 0 and a single column gives 1.
       // For example, X from 2 to 6 gives 5.
-      mSizeX = mMaxX > mMinX ? (ushort)(mMaxX - mMinX + 1) : (ushort)0;
-      mSizeY = mMaxY > mMinY ? (ushort)(mMaxY - mMinY + 1) : (ushort)0;
+      mSizeX = mMaxX >= mMinX ? (ushort)(mMaxX - mMinX + 1) : (ushort)0;
+      mSizeY = mMaxY >= mMinY ? (ushort)(mMaxY - mMinY + 1) : (ushort)0;
     }
     private bool mCache;
     private uint[] mIds;
