@@ -111,13 +111,13 @@ namespace Brisavel.Pardus.Web
 				if (Item.Damage > 0) Row[2].AddText(cManager.ConvertToPrice(Item.Damage), Color.Pink); else Row[2].AddText("???", Color.Yellow);
 				if (Item.Intelligence > 0) Row[3].AddText(Item.Intelligence.ToString(), Color.LightGreen); else Row[3].AddText("???", Color.Yellow);
 				if (Item.ART > 0) Row[4].AddText(Item.ART.ToString(), Color.LightBlue); else Row[4].AddText("???", Color.Yellow);
-				if (Item.Mass > 0) Row[5].AddText(Item.Mass, Color.Magenta);
+				if (!Item.Faction.Default && Item.Mass > 0) Row[5].AddText(Item.Mass, Color.Magenta);
 
 				//buying price
-				if (Item.PriceBuy > 0) RenderPrice(Row[6], Item.PriceBuy);
+				if (!Item.Faction.Default && Item.PriceBuy > 0) RenderPrice(Row[6], Item.PriceBuy);
 
 				//buying requirements
-				if (!Item.RequiredRank.Default) RenderItem(Row[7], (cPardusItem)Item.RequiredRank);
+				if (!Item.Faction.Default && !Item.RequiredRank.Default) RenderItem(Row[7], (cPardusItem)Item.RequiredRank);
 				}
 
 			return RootFrame;
