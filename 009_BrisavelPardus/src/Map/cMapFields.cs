@@ -208,10 +208,10 @@ namespace Brisavel.Pardus.Map
         if(item.Y < mMinY) mMinY = item.Y;
         mIds[i++] = item.Id;
         }
-      // A single row or column, where max equals min, gives size 0, not 1; e.g. X from 3 to 7
-      // gives 5.
-      mSizeX = mMaxX > mMinX ? (Byte)(mMaxX - mMinX + 1) : (Byte)0;
-      mSizeY = mMaxY > mMinY ? (Byte)(mMaxY - mMinY + 1) : (Byte)0;
+      // The size is zero only when max is below min, so an empty map gives 0 and a single row or
+      // column gives 1; e.g. X from 3 to 7 gives 5.
+      mSizeX = mMaxX >= mMinX ? (Byte)(mMaxX - mMinX + 1) : (Byte)0;
+      mSizeY = mMaxY >= mMinY ? (Byte)(mMaxY - mMinY + 1) : (Byte)0;
       }
 
     #endregion
