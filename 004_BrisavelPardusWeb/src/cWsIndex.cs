@@ -32,80 +32,80 @@ namespace Brisavel.Pardus.Web
 			Page.CodeBegin.Add(GetDats());
 			Page.Scripts.Add("index");
 
-			cHtmlFrame a = new cHtmlFrame();
-			a.Float = tWebFloat._Left;
+			cHtmlFrame Frame = new cHtmlFrame();
+			Frame.Float = tWebFloat._Left;
 			{
-				cHtmlBox b = new cHtmlBox("nTitle");
-				b.HeaderEnabled = true;
-				b.HeaderText = "Welcome";
-				b.SessionCookie = "index";
-				a.Add(b);
+				cHtmlBox Box = new cHtmlBox("nTitle");
+				Box.HeaderEnabled = true;
+				Box.HeaderText = "Welcome";
+				Box.SessionCookie = "index";
+				Frame.Add(Box);
 
-				cHtmlText c = new cHtmlText();
-				c.LinkIcon = false;
-				c.LinkUrl = @"http://www.pardus.at";
-				c.LinkTarget = "_blank";
-				b.Add(c);
+				cHtmlText Text = new cHtmlText();
+				Text.LinkIcon = false;
+				Text.LinkUrl = @"http://www.pardus.at";
+				Text.LinkTarget = "_blank";
+				Box.Add(Text);
 
-				cHtmlImage d = new cHtmlImage();
-				d.AlignV = tWebAlignV.Text;
-				d.Url = "banner.png";
-				c.Add(d);
+				cHtmlImage Image = new cHtmlImage();
+				Image.AlignV = tWebAlignV.Text;
+				Image.Url = "banner.png";
+				Text.Add(Image);
 
-				c = new cHtmlText();
-				c.FontColor = Color.Orange;
-				c.FontHeadline = tWebFontHeadline._1;
-				c.Text = "Brisavel Pardus Encyclopedia";
-				b.Add(c);
+				Text = new cHtmlText();
+				Text.FontColor = Color.Orange;
+				Text.FontHeadline = tWebFontHeadline._1;
+				Text.Text = "Brisavel Pardus Encyclopedia";
+				Box.Add(Text);
 
-				c = new cHtmlText();
-				c.FontColor = Color.LightBlue;
+				Text = new cHtmlText();
+				Text.FontColor = Color.LightBlue;
 				// Stamped at generation time in UTC, so the date changes on every regeneration
 				// even if the data did not.
-				c.Text = "This encyclodia was last modified on " + DateTime.Now.ToUniversalTime().ToString("yyyy-MM-dd") + ".\n\n";
-				b.Add(c);
+				Text.Text = "This encyclodia was last modified on " + DateTime.Now.ToUniversalTime().ToString("yyyy-MM-dd") + ".\n\n";
+				Box.Add(Text);
 
-				c = new cHtmlText();
-				c.FontColor = Color.DarkGray;
-				c.Text = "All scripts and content hosted on this domain are copyright (c)2005-2007 by Jane Q. Sample.\nIf you find any errors or report any changes please contact my Orion character 'Sample Pilot'.";
-				b.Add(c);
+				Text = new cHtmlText();
+				Text.FontColor = Color.DarkGray;
+				Text.Text = "All scripts and content hosted on this domain are copyright (c)2005-2007 by Jane Q. Sample.\nIf you find any errors or report any changes please contact my Orion character 'Sample Pilot'.";
+				Box.Add(Text);
 			}
 			{
-				cHtmlBox b = new cHtmlBox("nSearch");
-				b.HeaderEnabled = true;
-				b.HeaderText = "Seek & find !";
-				b.SessionCookie = "index";
-				a.Add(b);
+				cHtmlBox Box = new cHtmlBox("nSearch");
+				Box.HeaderEnabled = true;
+				Box.HeaderText = "Seek & find !";
+				Box.SessionCookie = "index";
+				Frame.Add(Box);
 
-				cHtmlForm c = new cHtmlForm();
+				cHtmlForm Form = new cHtmlForm();
 				// The form never submits to a server. Submitting runs Search() in the page, which
 				// fills the "eResult" frame.
-				c.Action = "javascript:Search()";
-				b.Add(c);
+				Form.Action = "javascript:Search()";
+				Box.Add(Form);
 
-				cHtmlText d = new cHtmlText();
-				d.FontColor = Color.Yellow;
-				d.Text = "Please enter your search words here:\n";
-				c.Add(d);
+				cHtmlText Text = new cHtmlText();
+				Text.FontColor = Color.Yellow;
+				Text.Text = "Please enter your search words here:\n";
+				Form.Add(Text);
 
-				cHtmlInput e = new cHtmlInput("eSearch");
-				e.Type = tWebInputType.Text;
-				e.Width = new cWebUnit(512f);
-				c.Add(e);
+				cHtmlInput Input = new cHtmlInput("eSearch");
+				Input.Type = tWebInputType.Text;
+				Input.Width = new cWebUnit(512f);
+				Form.Add(Input);
 
-				c.AddNewLine();
-				c.AddNewLine();
+				Form.AddNewLine();
+				Form.AddNewLine();
 
-				cHtmlButton f = new cHtmlButton();
-				f.Text = "Search";
-				f.Type = tWebButtonType.Submit;
-				f.Value = "Search";
-				c.Add(f);
+				cHtmlButton Button = new cHtmlButton();
+				Button.Text = "Search";
+				Button.Type = tWebButtonType.Submit;
+				Button.Value = "Search";
+				Form.Add(Button);
 
-				cHtmlFrame g = new cHtmlFrame("eResult");
-				c.Add(g);
+				cHtmlFrame ResultFrame = new cHtmlFrame("eResult");
+				Form.Add(ResultFrame);
 			}
-			return a;
+			return Frame;
 		}
 
 		#endregion
@@ -136,23 +136,23 @@ namespace Brisavel.Pardus.Web
 		/// </summary>
 		private void AppendDat(StringBuilder Result, int Category, cPardusItems Items, bool Delimiter)
 		{
-			cPardusItem a;
-			ushort[] c = Items.IdsSorted;
-			for (int b = 0; b < c.Length; b++)
+			cPardusItem Item;
+			ushort[] Ids = Items.IdsSorted;
+			for (int Index = 0; Index < Ids.Length; Index++)
 			{
-				a = Items[c[b]];
+				Item = Items[Ids[Index]];
 				// Default items are left out here and in AppendKey alike, which keeps mKeys and
 				// mDats entry-for-entry aligned.
-				if (a.Default)
+				if (Item.Default)
 					continue;
 
 				if (Result[Result.Length - 1] == '\"') Result.Append(',');
 				Result.Append('\"');
 				Result.Append(Category);
 				Result.Append('|');
-				Result.Append(a.Id);
+				Result.Append(Item.Id);
 				Result.Append('|');
-				Result.Append(a.Name);
+				Result.Append(Item.Name);
 				Result.Append('\"');
 			}
 
@@ -166,17 +166,17 @@ namespace Brisavel.Pardus.Web
 		/// </summary>
 		private void AppendKey(StringBuilder Result, cPardusItems Items, bool Delimiter)
 		{
-			cPardusItem a;
-			ushort[] b = Items.IdsSorted;
-			for (int c = 0; c < b.Length; c++)
+			cPardusItem Item;
+			ushort[] Ids = Items.IdsSorted;
+			for (int Index = 0; Index < Ids.Length; Index++)
 			{
-				a = Items[b[c]];
-				if (a.Default)
+				Item = Items[Ids[Index]];
+				if (Item.Default)
 					continue;
 
 				if (Result[Result.Length - 1] == '\"') Result.Append(',');
 				Result.Append('\"');
-				Result.Append(a.SearchKey);
+				Result.Append(Item.SearchKey);
 				Result.Append('\"');
 			}
 
@@ -190,65 +190,65 @@ namespace Brisavel.Pardus.Web
 		/// </summary>
 		private string GetCats()
 		{
-			StringBuilder a = new StringBuilder(4096);
-			a.Append("var mCats=new Array(");
+			StringBuilder Result = new StringBuilder(4096);
+			Result.Append("var mCats=new Array(");
 
-			AppendCat(a, "Stellar", "Buildings", "building", true);
-			AppendCat(a, "Stellar", "Fields", "field", true);
-			AppendCat(a, "Stellar", "Monsters", "monster", true);
-			AppendCat(a, "Stellar", "Planets", "planet", true);
-			AppendCat(a, "Stellar", "Resources", "resource", true);
-			AppendCat(a, "Stellar", "Starbases", "starbase", true);
-			AppendCat(a, "Stellar", "Wormholes", "wormhole", true);
-			AppendCat(a, "Stellar", "Wrecks", "wreck", true);
-			AppendCat(a, "Ships & Equipment", "Ships", "ship", true);
-			AppendCat(a, "Ships & Equipment", "Armors", "armor", true);
-			AppendCat(a, "Ships & Equipment", "Drives", "drive", true);
-			AppendCat(a, "Ships & Equipment", "Lasers", "laser", true);
-			AppendCat(a, "Ships & Equipment", "Missiles", "missile", true);
-			AppendCat(a, "Ships & Equipment", "Shields", "shield", true);
-			AppendCat(a, "Ships & Equipment", "Specials", "special", true);
-			AppendCat(a, "Political", "Clusters", "cluster", true);
-			AppendCat(a, "Political", "Factions", "faction", true);
-			AppendCat(a, "Political", "Races", "race", true);
-			AppendCat(a, "Political", "Ranks", "rank", true);
-			AppendCat(a, "Political", "Universes", "universe", false);
+			AppendCat(Result, "Stellar", "Buildings", "building", true);
+			AppendCat(Result, "Stellar", "Fields", "field", true);
+			AppendCat(Result, "Stellar", "Monsters", "monster", true);
+			AppendCat(Result, "Stellar", "Planets", "planet", true);
+			AppendCat(Result, "Stellar", "Resources", "resource", true);
+			AppendCat(Result, "Stellar", "Starbases", "starbase", true);
+			AppendCat(Result, "Stellar", "Wormholes", "wormhole", true);
+			AppendCat(Result, "Stellar", "Wrecks", "wreck", true);
+			AppendCat(Result, "Ships & Equipment", "Ships", "ship", true);
+			AppendCat(Result, "Ships & Equipment", "Armors", "armor", true);
+			AppendCat(Result, "Ships & Equipment", "Drives", "drive", true);
+			AppendCat(Result, "Ships & Equipment", "Lasers", "laser", true);
+			AppendCat(Result, "Ships & Equipment", "Missiles", "missile", true);
+			AppendCat(Result, "Ships & Equipment", "Shields", "shield", true);
+			AppendCat(Result, "Ships & Equipment", "Specials", "special", true);
+			AppendCat(Result, "Political", "Clusters", "cluster", true);
+			AppendCat(Result, "Political", "Factions", "faction", true);
+			AppendCat(Result, "Political", "Races", "race", true);
+			AppendCat(Result, "Political", "Ranks", "rank", true);
+			AppendCat(Result, "Political", "Universes", "universe", false);
 
-			a.Append(");");
-			return a.ToString();
+			Result.Append(");");
+			return Result.ToString();
 		}
 
 		private string GetDats()
 		{
 			// Initial capacity only; the builder grows past 64 KB if needed.
-			StringBuilder a = new StringBuilder(1024 * 64);
-			a.Append("var mDats=new Array(");
+			StringBuilder Result = new StringBuilder(1024 * 64);
+			Result.Append("var mDats=new Array(");
 
 			// Numbers 0 to 19 match the positions of the GetCats entries.
-			AppendDat(a, 0, Manager.Buildings, true);
-			AppendDat(a, 1, Manager.Fields, true);
-			AppendDat(a, 2, Manager.Monsters, true);
-			AppendDat(a, 3, Manager.Planets, true);
-			AppendDat(a, 4, Manager.Resources, true);
-			AppendDat(a, 5, Manager.Starbases, true);
-			AppendDat(a, 6, Manager.Wormholes, true);
-			AppendDat(a, 7, Manager.Wrecks, true);
-			AppendDat(a, 8, Manager.Ships, true);
-			AppendDat(a, 9, Manager.Armors, true);
-			AppendDat(a, 10, Manager.Drives, true);
-			AppendDat(a, 11, Manager.Lasers, true);
-			AppendDat(a, 12, Manager.Missiles, true);
-			AppendDat(a, 13, Manager.Shields, true);
-			AppendDat(a, 14, Manager.Specials, true);
-			AppendDat(a, 15, Manager.Clusters, true);
-			AppendDat(a, 16, Manager.Factions, true);
-			AppendDat(a, 17, Manager.Races, true);
-			AppendDat(a, 18, Manager.Ranks, true);
-			AppendDat(a, 19, Manager.Universes, false);
+			AppendDat(Result, 0, Manager.Buildings, true);
+			AppendDat(Result, 1, Manager.Fields, true);
+			AppendDat(Result, 2, Manager.Monsters, true);
+			AppendDat(Result, 3, Manager.Planets, true);
+			AppendDat(Result, 4, Manager.Resources, true);
+			AppendDat(Result, 5, Manager.Starbases, true);
+			AppendDat(Result, 6, Manager.Wormholes, true);
+			AppendDat(Result, 7, Manager.Wrecks, true);
+			AppendDat(Result, 8, Manager.Ships, true);
+			AppendDat(Result, 9, Manager.Armors, true);
+			AppendDat(Result, 10, Manager.Drives, true);
+			AppendDat(Result, 11, Manager.Lasers, true);
+			AppendDat(Result, 12, Manager.Missiles, true);
+			AppendDat(Result, 13, Manager.Shields, true);
+			AppendDat(Result, 14, Manager.Specials, true);
+			AppendDat(Result, 15, Manager.Clusters, true);
+			AppendDat(Result, 16, Manager.Factions, true);
+			AppendDat(Result, 17, Manager.Races, true);
+			AppendDat(Result, 18, Manager.Ranks, true);
+			AppendDat(Result, 19, Manager.Universes, false);
 
-			if (a[a.Length - 1] == ',') a.Length--;
-			a.Append(");");
-			return a.ToString();
+			if (Result[Result.Length - 1] == ',') Result.Length--;
+			Result.Append(");");
+			return Result.ToString();
 		}
 
 		/// <summary>
@@ -257,33 +257,33 @@ namespace Brisavel.Pardus.Web
 		/// </summary>
 		private string GetKeys()
 		{
-			StringBuilder a = new StringBuilder(1024 * 64);
-			a.Append("var mKeys=new Array(");
+			StringBuilder Result = new StringBuilder(1024 * 64);
+			Result.Append("var mKeys=new Array(");
 
-			AppendKey(a, Manager.Buildings, true);
-			AppendKey(a, Manager.Fields, true);
-			AppendKey(a, Manager.Monsters, true);
-			AppendKey(a, Manager.Planets, true);
-			AppendKey(a, Manager.Resources, true);
-			AppendKey(a, Manager.Starbases, true);
-			AppendKey(a, Manager.Wormholes, true);
-			AppendKey(a, Manager.Wrecks, true);
-			AppendKey(a, Manager.Ships, true);
-			AppendKey(a, Manager.Armors, true);
-			AppendKey(a, Manager.Drives, true);
-			AppendKey(a, Manager.Lasers, true);
-			AppendKey(a, Manager.Missiles, true);
-			AppendKey(a, Manager.Shields, true);
-			AppendKey(a, Manager.Specials, true);
-			AppendKey(a, Manager.Clusters, true);
-			AppendKey(a, Manager.Factions, true);
-			AppendKey(a, Manager.Races, true);
-			AppendKey(a, Manager.Ranks, true);
-			AppendKey(a, Manager.Universes, false);
+			AppendKey(Result, Manager.Buildings, true);
+			AppendKey(Result, Manager.Fields, true);
+			AppendKey(Result, Manager.Monsters, true);
+			AppendKey(Result, Manager.Planets, true);
+			AppendKey(Result, Manager.Resources, true);
+			AppendKey(Result, Manager.Starbases, true);
+			AppendKey(Result, Manager.Wormholes, true);
+			AppendKey(Result, Manager.Wrecks, true);
+			AppendKey(Result, Manager.Ships, true);
+			AppendKey(Result, Manager.Armors, true);
+			AppendKey(Result, Manager.Drives, true);
+			AppendKey(Result, Manager.Lasers, true);
+			AppendKey(Result, Manager.Missiles, true);
+			AppendKey(Result, Manager.Shields, true);
+			AppendKey(Result, Manager.Specials, true);
+			AppendKey(Result, Manager.Clusters, true);
+			AppendKey(Result, Manager.Factions, true);
+			AppendKey(Result, Manager.Races, true);
+			AppendKey(Result, Manager.Ranks, true);
+			AppendKey(Result, Manager.Universes, false);
 
-			if (a[a.Length - 1] == ',') a.Length--;
-			a.Append(");");
-			return a.ToString();
+			if (Result[Result.Length - 1] == ',') Result.Length--;
+			Result.Append(");");
+			return Result.ToString();
 		}
 
 		#endregion

@@ -21,21 +21,21 @@ namespace Brisavel.Pardus.Web
 
 		protected override void Render(cHtmlBox Box)
 		{
-			cLaser a = (cLaser)Item;
+			cLaser Laser = (cLaser)Item;
 
 			Box.AddText("Category: ");
-			Box.AddText(a.CategoryName, Color.Magenta);
+			Box.AddText(Laser.CategoryName, Color.Magenta);
 
 			// The faction line appears only for lasers bound to a faction.
-			if (!a.Faction.Default)
+			if (!Laser.Faction.Default)
 			{
 				Box.AddText("\n\nFaction: ");
-				RenderItem(Box, a.Faction);
+				RenderItem(Box, Laser.Faction);
 			}
 			Box.AddNewLine();
 
 			// Non-buildable lasers get a warning line instead of construction data.
-			if (!a.Buildable)
+			if (!Laser.Buildable)
 			{
 				Box.AddNewLine();
 				Box.AddImage("caut.png");
@@ -45,117 +45,117 @@ namespace Brisavel.Pardus.Web
 
 		protected override void Render(cHtmlFrame Frame)
 		{
-			cHtmlBox a;
-			cLaser b = (cLaser)Item;
+			cHtmlBox Box;
+			cLaser Laser = (cLaser)Item;
 			{
-				a = new cHtmlBox("eDimensions");
-				a.Float = tWebFloat._Left;
-				a.HeaderText = "Dimensions";
-				a.SessionCookie = SessionCookie;
-				a.Width = new cWebUnit(250f);
-				Frame.Add(a);
+				Box = new cHtmlBox("eDimensions");
+				Box.Float = tWebFloat._Left;
+				Box.HeaderText = "Dimensions";
+				Box.SessionCookie = SessionCookie;
+				Box.Width = new cWebUnit(250f);
+				Frame.Add(Box);
 
-				if (b.Mass > 0)
+				if (Laser.Mass > 0)
 				{
-					a.AddText("Mass: ");
-					a.AddText(b.Mass, Color.Magenta);
-					a.AddText("\n\n");
+					Box.AddText("Mass: ");
+					Box.AddText(Laser.Mass, Color.Magenta);
+					Box.AddText("\n\n");
 				}
 
-				a.AddText("Damage: ");
+				Box.AddText("Damage: ");
 				// A damage of zero or less is treated as unknown and shown as "???".
-				if (b.Damage > 0)
-					switch (b.Category)
+				if (Laser.Damage > 0)
+					switch (Laser.Category)
 					{
 						// Category numbers match those used for the tables in cWsLasers: 1
 						// conventional, 2 organic, 3 EM, 4 Pardus. Other values fall to the
 						// uncoloured default.
 						case 3:
-							a.AddText(b.Damage, Color.LightBlue); //EM
+							Box.AddText(Laser.Damage, Color.LightBlue); //EM
 							break;
 
 						case 2:
-							a.AddText(b.Damage, Color.LightGreen); //Organic
+							Box.AddText(Laser.Damage, Color.LightGreen); //Organic
 							break;
 
 						case 4:
-							a.AddText(b.Damage, Color.Pink); //Pardus
+							Box.AddText(Laser.Damage, Color.Pink); //Pardus
 							break;
 
 						default:
-							a.AddText(b.Damage);
+							Box.AddText(Laser.Damage);
 							break;
 					}
 
 				else
-					a.AddText("???", Color.Yellow);
+					Box.AddText("???", Color.Yellow);
 
-				a.AddText("\nFirerate: ");
-				if (b.Firerate > 0)
-					a.AddText(b.Firerate, Color.LightYellow);
+				Box.AddText("\nFirerate: ");
+				if (Laser.Firerate > 0)
+					Box.AddText(Laser.Firerate, Color.LightYellow);
 
 				else
-					a.AddText("???", Color.Yellow);
+					Box.AddText("???", Color.Yellow);
 			}
 			// The prices box appears only if at least one price is known. A missing price inside
 			// it shows "???".
-			if (b.PriceBuy > 0 || b.PriceSell > 0)
+			if (Laser.PriceBuy > 0 || Laser.PriceSell > 0)
 			{
-				a = new cHtmlBox("ePrices");
-				a.Float = tWebFloat._Left;
-				a.HeaderText = "Prices";
-				a.SessionCookie = SessionCookie;
-				a.Width = new cWebUnit(250f);
-				Frame.Add(a);
+				Box = new cHtmlBox("ePrices");
+				Box.Float = tWebFloat._Left;
+				Box.HeaderText = "Prices";
+				Box.SessionCookie = SessionCookie;
+				Box.Width = new cWebUnit(250f);
+				Frame.Add(Box);
 
-				a.AddText("Planet sales: ");
-				if (b.PriceBuy > 0)
-					RenderPrice(a, b.PriceBuy, Color.Pink);
-
-				else
-					a.AddText("???", Color.Yellow);
-
-				a.AddText("\nScrap value: ");
-				if (b.PriceSell > 0)
-					RenderPrice(a, b.PriceSell, Color.LightGreen);
+				Box.AddText("Planet sales: ");
+				if (Laser.PriceBuy > 0)
+					RenderPrice(Box, Laser.PriceBuy, Color.Pink);
 
 				else
-					a.AddText("???", Color.Yellow);
+					Box.AddText("???", Color.Yellow);
+
+				Box.AddText("\nScrap value: ");
+				if (Laser.PriceSell > 0)
+					RenderPrice(Box, Laser.PriceSell, Color.LightGreen);
+
+				else
+					Box.AddText("???", Color.Yellow);
 			}
 			// The requirements box appears only when at least one requirement exists.
-			if (!b.RequiredRank.Default || b.RequiredXp > 0 || b.RequiredCrystals > 0)
+			if (!Laser.RequiredRank.Default || Laser.RequiredXp > 0 || Laser.RequiredCrystals > 0)
 			{
-				a = new cHtmlBox("eRequirements");
-				a.Float = tWebFloat._Left;
-				a.HeaderText = "Requirements";
-				a.SessionCookie = SessionCookie;
-				a.Width = new cWebUnit(250f);
-				Frame.Add(a);
+				Box = new cHtmlBox("eRequirements");
+				Box.Float = tWebFloat._Left;
+				Box.HeaderText = "Requirements";
+				Box.SessionCookie = SessionCookie;
+				Box.Width = new cWebUnit(250f);
+				Frame.Add(Box);
 
-				if (!b.RequiredRank.Default)
+				if (!Laser.RequiredRank.Default)
 				{
-					RenderItem(a, b.RequiredRank);
-					a.AddNewLine();
+					RenderItem(Box, Laser.RequiredRank);
+					Box.AddNewLine();
 				}
 
-				if (b.RequiredXp > 0)
-					a.AddText(cManager.ConvertToPrice(b.RequiredXp) + " XP", Color.White);
+				if (Laser.RequiredXp > 0)
+					Box.AddText(cManager.ConvertToPrice(Laser.RequiredXp) + " XP", Color.White);
 
-				if (b.RequiredCrystals > 0)
+				if (Laser.RequiredCrystals > 0)
 				{
-					a.AddText(b.RequiredCrystals, Color.SeaGreen);
+					Box.AddText(Laser.RequiredCrystals, Color.SeaGreen);
 					// Crystal requirements are shown as a count followed by a link to the resource
 					// with key "exotic crystal".
-					RenderItem(a, Manager.Resources.GetByKey("exotic crystal"));
+					RenderItem(Box, Manager.Resources.GetByKey("exotic crystal"));
 				}
 			}
-			if (b.Buildable)
+			if (Laser.Buildable)
 			{
 				// Ends the floated boxes above so the construction section starts on its own line.
 				Frame.AddFloatTerminator();
 
-				RenderConstruction(Frame, b.Construction, true);
-				RenderConstructionTotal(Frame, b.Construction, true);
+				RenderConstruction(Frame, Laser.Construction, true);
+				RenderConstructionTotal(Frame, Laser.Construction, true);
 			}
 		}
 

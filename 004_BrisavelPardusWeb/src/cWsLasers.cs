@@ -26,139 +26,139 @@ namespace Brisavel.Pardus.Web
 		{
 			base.Save ();
 
-			cLaser a;
-			ushort[] b = Manager.Lasers.Ids;
-			for (int c = 0; c < b.Length; c++)
+			cLaser Laser;
+			ushort[] Ids = Manager.Lasers.Ids;
+			for (int Index = 0; Index < Ids.Length; Index++)
 			{
-				a = Manager.Lasers[b[c]];
-				if (a.Default)
+				Laser = Manager.Lasers[Ids[Index]];
+				if (Laser.Default)
 					continue;
 
-				new cWsLaser(a).Save();
+				new cWsLaser(Laser).Save();
 			}
 		}
 
 		protected override cHtmlObject Render(cHtmlPage Page)
 		{
-			cHtmlFrame a = new cHtmlFrame();
-			a.Float = tWebFloat._Left;
-			ListDictionary b, c;
+			cHtmlFrame Frame = new cHtmlFrame();
+			Frame.Float = tWebFloat._Left;
+			ListDictionary NpcTables, Tables;
 			{
-				c = new ListDictionary();
-				b = new ListDictionary();
+				Tables = new ListDictionary();
+				NpcTables = new ListDictionary();
 
-				// Lasers with a faction go to the visible player tables in c. The rest go to the
-				// hidden NPC tables in b, keyed by category number.
-				AddCategory(c, a, "Conventional", 1, true);
-				AddCategory(c, a, "Electro-Magnetic", 3, true);
-				AddCategory(c, a, "Organic", 2, true);
-				AddCategory(c, a, "Pardus", 4, true);
-				AddCategory(b, a, "NPC Conventional", 1, false);
-				AddCategory(b, a, "NPC Electro-Magnetic", 3, false);
-				AddCategory(b, a, "NPC Organic", 2, false);
-				AddCategory(b, a, "NPC Pardus", 4, false);
+				// Lasers with a faction go to the visible player tables in Tables. The rest go to
+				// the hidden NPC tables in NpcTables, keyed by category number.
+				AddCategory(Tables, Frame, "Conventional", 1, true);
+				AddCategory(Tables, Frame, "Electro-Magnetic", 3, true);
+				AddCategory(Tables, Frame, "Organic", 2, true);
+				AddCategory(Tables, Frame, "Pardus", 4, true);
+				AddCategory(NpcTables, Frame, "NPC Conventional", 1, false);
+				AddCategory(NpcTables, Frame, "NPC Electro-Magnetic", 3, false);
+				AddCategory(NpcTables, Frame, "NPC Organic", 2, false);
+				AddCategory(NpcTables, Frame, "NPC Pardus", 4, false);
 				// Category 0 exists only as an NPC table. Every category a laser can have on its
 				// side needs a table here.
-				AddCategory(b, a, "NPC Unknown", 0, false);
+				AddCategory(NpcTables, Frame, "NPC Unknown", 0, false);
 			}
-			cLaser d;
-			cHtmlTable e;
-			cHtmlRow f;
-			cHtmlImage g;
-			cHtmlText h;
-			ushort[] i = Manager.Lasers.IdsSorted;
-			for (int j = 0; j < i.Length; j++)
+			cLaser Laser;
+			cHtmlTable Table;
+			cHtmlRow Row;
+			cHtmlImage Image;
+			cHtmlText Text;
+			ushort[] Ids = Manager.Lasers.IdsSorted;
+			for (int Index = 0; Index < Ids.Length; Index++)
 			{
-				d = Manager.Lasers[i[j]];
-				if (d.Default)
+				Laser = Manager.Lasers[Ids[Index]];
+				if (Laser.Default)
 					continue;
 
 				// A laser without a faction is treated as NPC.
-				if (d.Faction.Default)
-					e = (cHtmlTable)b[d.Category];
+				if (Laser.Faction.Default)
+					Table = (cHtmlTable)NpcTables[Laser.Category];
 
 				else
-					e = (cHtmlTable)c[d.Category];
+					Table = (cHtmlTable)Tables[Laser.Category];
 
-				f = e.Add();
+				Row = Table.Add();
 				{
-					g = new cHtmlImage();
-					g.Url = d.Image;
-					f[0].Add(g);
+					Image = new cHtmlImage();
+					Image.Url = Laser.Image;
+					Row[0].Add(Image);
 
-					h = new cHtmlText();
-					h.LinkIcon = false;
-					h.LinkUrl = d.HelpKey + ".html";
-					h.Text = d.Name;
-					f[1].Add(h);
+					Text = new cHtmlText();
+					Text.LinkIcon = false;
+					Text.LinkUrl = Laser.HelpKey + ".html";
+					Text.Text = Laser.Name;
+					Row[1].Add(Text);
 
-					h = new cHtmlText();
-					if (d.Damage > 0)
+					Text = new cHtmlText();
+					if (Laser.Damage > 0)
 					{
-						h.FontColor = Color.Pink;
-						h.Text = d.Damage.ToString();
+						Text.FontColor = Color.Pink;
+						Text.Text = Laser.Damage.ToString();
 					}
 
 					else
 					{
-						h.FontColor = Color.Yellow;
-						h.Text = "???";
+						Text.FontColor = Color.Yellow;
+						Text.Text = "???";
 					}
-					f[2].Add(h);
+					Row[2].Add(Text);
 
-					h = new cHtmlText();
-					if (d.Firerate > 0)
+					Text = new cHtmlText();
+					if (Laser.Firerate > 0)
 					{
-						h.FontColor = Color.LightBlue;
-						h.Text = d.Firerate.ToString();
+						Text.FontColor = Color.LightBlue;
+						Text.Text = Laser.Firerate.ToString();
 					}
 
 					else
 					{
-						h.FontColor = Color.Yellow;
-						h.Text = "???";
+						Text.FontColor = Color.Yellow;
+						Text.Text = "???";
 					}
-					f[3].Add(h);
+					Row[3].Add(Text);
 
 					// Columns 4 to 6 are left empty when the value is zero or unknown; NPC tables have none.
-					if (!d.Faction.Default && d.Mass > 0)
-						f[4].AddText(d.Mass, Color.Magenta);
+					if (!Laser.Faction.Default && Laser.Mass > 0)
+						Row[4].AddText(Laser.Mass, Color.Magenta);
 
-					if (!d.Faction.Default && d.PriceBuy > 0)
-						RenderPrice(f[5], d.PriceBuy);
+					if (!Laser.Faction.Default && Laser.PriceBuy > 0)
+						RenderPrice(Row[5], Laser.PriceBuy);
 
-					if (!d.Faction.Default && !d.RequiredRank.Default)
-						RenderItem(f[6], d.RequiredRank);
+					if (!Laser.Faction.Default && !Laser.RequiredRank.Default)
+						RenderItem(Row[6], Laser.RequiredRank);
 
-					if (!d.Faction.Default && d.RequiredCrystals > 0)
+					if (!Laser.Faction.Default && Laser.RequiredCrystals > 0)
 					{
-						f[6].AddText(d.RequiredCrystals, Color.SeaGreen);
-						RenderItem(f[6], Manager.Resources.GetByKey("exotic crystal"));
+						Row[6].AddText(Laser.RequiredCrystals, Color.SeaGreen);
+						RenderItem(Row[6], Manager.Resources.GetByKey("exotic crystal"));
 					}
 				}
 			}
-			return a;
+			return Frame;
 		}
 
 		private void AddCategory(ListDictionary Tables, cHtmlFrame Frame, string Name, byte Category, bool Visible)
 		{
-			cHtmlTable a;
+			cHtmlTable Table;
 			// The table layout depends on the name prefix: "NPC" names get only the first four
 			// columns. Name must have at least three characters.
 			if (Name.Substring(0, 3) == "NPC")
-				a = new cHtmlTable("", new string[] {"", "Name", "Damage", "Firerate"});
+				Table = new cHtmlTable("", new string[] {"", "Name", "Damage", "Firerate"});
 			else
-				a = new cHtmlTable("", new string[] {"", "Name", "Damage", "Firerate", "Mass", "Price", "Requirements"});
-			Tables.Add(Category, a);
+				Table = new cHtmlTable("", new string[] {"", "Name", "Damage", "Firerate", "Mass", "Price", "Requirements"});
+			Tables.Add(Category, Table);
 
 			// The box id is 'e' plus the name with dashes and spaces removed, e.g. "NPC
 			// Electro-Magnetic" becomes "eNPCElectroMagnetic".
-			cHtmlBox b = new cHtmlBox('e' + Name.Replace("-", "").Replace(" ", ""));
-			b.HeaderText = "Ships & Equipment - Lasers :: " + Name;
-			b.SessionCookie = "las";
-			b.Visible = Visible;
-			b.Add(a);
-			Frame.Add(b);
+			cHtmlBox Box = new cHtmlBox('e' + Name.Replace("-", "").Replace(" ", ""));
+			Box.HeaderText = "Ships & Equipment - Lasers :: " + Name;
+			Box.SessionCookie = "las";
+			Box.Visible = Visible;
+			Box.Add(Table);
+			Frame.Add(Box);
 		}
 
 		#endregion

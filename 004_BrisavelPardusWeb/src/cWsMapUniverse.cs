@@ -21,62 +21,62 @@ namespace Brisavel.Pardus.Web
 
 		protected override cHtmlObject Render(cHtmlPage Page)
 		{
-			cHtmlFrame a = new cHtmlFrame();
-			a.Float = tWebFloat._Left;
+			cHtmlFrame Frame = new cHtmlFrame();
+			Frame.Float = tWebFloat._Left;
 			{
-				cHtmlBox b = new cHtmlBox("eMap");
-				b.HeaderText = "Map of the universe";
-				b.SessionCookie = "map";
-				a.Add(b);
+				cHtmlBox Box = new cHtmlBox("eMap");
+				Box.HeaderText = "Map of the universe";
+				Box.SessionCookie = "map";
+				Frame.Add(Box);
 
-				cHtmlImage c = new cHtmlImage();
-				c.Url = "http://static.pardus.at/various/portal/pardus_universe.png";
-				b.Add(c);
+				cHtmlImage Image = new cHtmlImage();
+				Image.Url = "http://static.pardus.at/various/portal/pardus_universe.png";
+				Box.Add(Image);
 			}
 			{
-				cHtmlBox b = new cHtmlBox("eLegend");
-				b.HeaderText = "Legend";
-				b.SessionCookie = "map";
-				a.Add(b);
+				cHtmlBox Box = new cHtmlBox("eLegend");
+				Box.HeaderText = "Legend";
+				Box.SessionCookie = "map";
+				Frame.Add(Box);
 
-				cHtmlImage c = new cHtmlImage();
-				c.AlignV = tWebAlignV.Text;
-				c.Url = "http://static.pardus.at/various/portal/legend_h.png";
-				b.Add(c);
+				cHtmlImage Image = new cHtmlImage();
+				Image.AlignV = tWebAlignV.Text;
+				Image.Url = "http://static.pardus.at/various/portal/legend_h.png";
+				Box.Add(Image);
 
 				// Each legend entry pairs a symbol image with a link to the matching encyclopedia
 				// page. The text ends with a newline so the next entry starts below.
-				cHtmlText d = new cHtmlText();
-				d.LinkIcon = false;
-				d.LinkUrl = "clusters.html";
-				d.Text = "Homeworld\n";
-				b.Add(d);
+				cHtmlText Text = new cHtmlText();
+				Text.LinkIcon = false;
+				Text.LinkUrl = "clusters.html";
+				Text.Text = "Homeworld\n";
+				Box.Add(Text);
 
-				c = new cHtmlImage();
-				c.AlignV = tWebAlignV.Text;
-				c.Url = "http://static.pardus.at/various/portal/legend_e.png";
-				b.Add(c);
+				Image = new cHtmlImage();
+				Image.AlignV = tWebAlignV.Text;
+				Image.Url = "http://static.pardus.at/various/portal/legend_e.png";
+				Box.Add(Image);
 
-				d = new cHtmlText();
-				d.LinkIcon = false;
+				Text = new cHtmlText();
+				Text.LinkIcon = false;
 				// The links to field2.html and wormhole2.html depend on item pages generated
 				// elsewhere keeping those names.
-				d.LinkUrl = "field2.html";
-				d.Text = "eMatter\n";
-				b.Add(d);
+				Text.LinkUrl = "field2.html";
+				Text.Text = "eMatter\n";
+				Box.Add(Text);
 
-				c = new cHtmlImage();
-				c.AlignV = tWebAlignV.Text;
-				c.Url = "http://static.pardus.at/various/portal/legend_x.png";
-				b.Add(c);
+				Image = new cHtmlImage();
+				Image.AlignV = tWebAlignV.Text;
+				Image.Url = "http://static.pardus.at/various/portal/legend_x.png";
+				Box.Add(Image);
 
-				d = new cHtmlText();
-				d.LinkIcon = false;
-				d.LinkUrl = "wormhole2.html";
-				d.Text = "X-Hole\n";
-				b.Add(d);
+				Text = new cHtmlText();
+				Text.LinkIcon = false;
+				Text.LinkUrl = "wormhole2.html";
+				Text.Text = "X-Hole\n";
+				Box.Add(Text);
 			}
-			return a;
+			return Frame;
 		}
 
 		#endregion
