@@ -229,9 +229,8 @@ namespace Brisavel.Pardus.Data
                     }
                     else lListViewItem.SubItems.Add("n/a");
 
-                    // Counts this equipment's orders in status 4, which cSbOrder defines as
-                    // STATUS_SOLD.
-                    lListViewItem.SubItems.Add(cManager.ConvertToPrice(Manager.SbOrders.Count(lEquipment, 4)));
+                    // Counts this equipment's sold orders.
+                    lListViewItem.SubItems.Add(cManager.ConvertToPrice(Manager.SbOrders.Count(lEquipment, cSbOrder.STATUS_SOLD)));
                 }
             }
             finally

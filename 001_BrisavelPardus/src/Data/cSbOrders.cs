@@ -51,10 +51,10 @@ namespace Brisavel.Pardus.Data
             {
                 cSbOrder i=(cSbOrder)e.Current;
 
-                // Only sold orders (status 4) whose dividend is not yet marked count toward
+                // Only sold orders whose dividend is not yet marked count toward
                 // turnover and profit. Price and profit are cast to int and summed, so very large
                 // totals can wrap.
-                if(i.Status==4)
+                if(i.Status==cSbOrder.STATUS_SOLD)
                     if(!i.Dividend)
                     {
                         //Get values
@@ -140,7 +140,7 @@ namespace Brisavel.Pardus.Data
                     cSbOrder i=(cSbOrder)e.Current;
                     if((HideDividend)&&(i.Dividend))
                         continue;
-                    if((HideSold)&&(i.Status==4))
+                    if((HideSold)&&(i.Status==cSbOrder.STATUS_SOLD))
                         continue;
                     i.Display(List.Items.Add(""));
                 }
@@ -215,23 +215,23 @@ namespace Brisavel.Pardus.Data
                 switch(Data["Status",i].ToString().Trim().ToLower())
                 {
                 case "queued":
-                    Order.Status=1;
+                    Order.Status=cSbOrder.STATUS_QUEUED;
                     break;
 
                 case "building":
-                    Order.Status=2;
+                    Order.Status=cSbOrder.STATUS_BUILDING;
                     break;
 
                 case "finished":
-                    Order.Status=3;
+                    Order.Status=cSbOrder.STATUS_FINISHED;
                     break;
 
                 case "sold":
-                    Order.Status=4;
+                    Order.Status=cSbOrder.STATUS_SOLD;
                     break;
 
                 default:
-                    Order.Status=0;
+                    Order.Status=cSbOrder.STATUS_INFO;
                     break;
                 }
 
@@ -282,7 +282,7 @@ namespace Brisavel.Pardus.Data
                 cSbOrder i=(cSbOrder)e.Current;
                 // Only sold orders are touched. Mark sets both the dividend flag and the discount
                 // flag together, while the two methods below set one flag each.
-                if(i.Status==4)
+                if(i.Status==cSbOrder.STATUS_SOLD)
                 {
                     i.Dividend=Value;
                     i.DiscountPaid=Value;
@@ -302,7 +302,7 @@ namespace Brisavel.Pardus.Data
             while(e.MoveNext())
             {
                 cSbOrder i=(cSbOrder)e.Current;
-                if(i.Status==4)
+                if(i.Status==cSbOrder.STATUS_SOLD)
                     i.Dividend=Value;
             }
         }
@@ -319,7 +319,7 @@ namespace Brisavel.Pardus.Data
             while(e.MoveNext())
             {
                 cSbOrder i=(cSbOrder)e.Current;
-                if(i.Status==4)
+                if(i.Status==cSbOrder.STATUS_SOLD)
                     i.DiscountPaid=Value;
             }
         }
@@ -343,7 +343,7 @@ namespace Brisavel.Pardus.Data
             {
                 i=(cSbOrder)e.Current;
                 // Only sold orders to alliance pilots whose discount is still unpaid count.
-                if((i.Status==4)&&(!i.DiscountPaid)&&(i.PilotAlly))
+                if((i.Status==cSbOrder.STATUS_SOLD)&&(!i.DiscountPaid)&&(i.PilotAlly))
                 {
                     // The discount is the open-market price minus the price charged, so an order
                     // sold above the open price gives a negative amount. For example, an open

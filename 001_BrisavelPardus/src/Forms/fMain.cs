@@ -477,7 +477,7 @@ namespace Brisavel.Pardus.Forms
             this.Manager.SbOrders.Add(lOrder);
 
             // Does the order need to be displayed
-            if (this.mFormOrdDetails.Order.Status == 4 && this.eOrdHideSold.Checked)
+            if (this.mFormOrdDetails.Order.Status == Data.cSbOrder.STATUS_SOLD && this.eOrdHideSold.Checked)
                 return;
 
             // Create the list item with the properties of the order
@@ -1067,27 +1067,27 @@ namespace Brisavel.Pardus.Forms
             switch (e.Column)
             {
                 case 0:
-                    this.Manager.SbOrders.Sort(1);
+                    this.Manager.SbOrders.Sort(Data.cSbOrders.SORT_EQUIPMENT);
                     break;
 
                 case 1:
-                    this.Manager.SbOrders.Sort(2);
+                    this.Manager.SbOrders.Sort(Data.cSbOrders.SORT_ORDERED);
                     break;
 
                 case 2:
-                    this.Manager.SbOrders.Sort(3);
+                    this.Manager.SbOrders.Sort(Data.cSbOrders.SORT_FINISHED);
                     break;
 
                 case 3:
-                    this.Manager.SbOrders.Sort(4);
+                    this.Manager.SbOrders.Sort(Data.cSbOrders.SORT_SOLD);
                     break;
 
                 case 4:
-                    this.Manager.SbOrders.Sort(5);
+                    this.Manager.SbOrders.Sort(Data.cSbOrders.SORT_PILOTNAME);
                     break;
 
                 case 5:
-                    this.Manager.SbOrders.Sort(6);
+                    this.Manager.SbOrders.Sort(Data.cSbOrders.SORT_STATUS);
                     break;
             }
 

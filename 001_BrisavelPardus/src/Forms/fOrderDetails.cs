@@ -454,10 +454,10 @@ namespace Brisavel.Pardus.Forms
 				Order.Comment=eComment.Text;
 				Order.DiscountPaid=eDiscountPaid.Checked;
 				Order.Dividend=eDividend.Checked;
-				// Status 4 is the one that stamps a sold date. Stock is only offered for removal
+				// Sold is the status that stamps a sold date. Stock is only offered for removal
 				// when the first list entry is not selected and the item is still in stock, so the
 				// count never drops below zero here.
-				if(Order.Status==4 && eEquipment.SelectedIndex>0)
+				if(Order.Status==Data.cSbOrder.STATUS_SOLD && eEquipment.SelectedIndex>0)
 				{
 					Data.cSbEquipment oSbEquipment=Manager.SbEquipments[vEquipment];
 					if(oSbEquipment.Iventory>0 && MessageBox.Show(this,"Do you want to remove one of this ship/equipment from stock ?","Automatic stock update",MessageBoxButtons.YesNo)==DialogResult.Yes)

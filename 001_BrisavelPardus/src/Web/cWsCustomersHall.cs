@@ -59,7 +59,7 @@ namespace Brisavel.Pardus.Web
 	  {
 	   O = Manager.SbOrders[i];
 	   // Only orders with status 4 count toward either list.
-	   if (O.Status != 4)
+	   if (O.Status != cSbOrder.STATUS_SOLD)
 		continue;
 
 	   string Name = O.PilotName;
@@ -203,14 +203,14 @@ namespace Brisavel.Pardus.Web
 	  B.Add(T);
 
 	  // Sort key 3 sets the order of each pilot's ship icons.
-	  Manager.SbOrders.Sort(3);
+	  Manager.SbOrders.Sort(cSbOrders.SORT_FINISHED);
 	  TopBuyers.Clear();
 	  TopList.Clear();
 	  j = Manager.SbOrders.Count();
 	  for (int i = 0; i < j; i++)
 	  {
 	   O = Manager.SbOrders[i];
-	   if (O.Status != 4)
+	   if (O.Status != cSbOrder.STATUS_SOLD)
 		continue;
 
 	   string Name = O.PilotName;

@@ -30,9 +30,9 @@ namespace Brisavel.Pardus.Web
 	  Page.Add(F);
 
 	  cSbAnnouncement A;
-	  // Relies on sort key 5 putting each major entry before its minors, as minors are appended to
+	  // Relies on the level sort putting each major entry before its minors, as minors are appended to
 	  // the last major box.
-	  Manager.SbAnnouncements.Sort(5);
+	  Manager.SbAnnouncements.Sort(cSbAnnouncements.SORT_LEVEL_ASCENDING);
 
 	  StringBuilder S;
 	  S = new StringBuilder(256);
@@ -43,7 +43,7 @@ namespace Brisavel.Pardus.Web
 	  for (i = 0; i < j; i++)
 	  {
 	   A = Manager.SbAnnouncements[i];
-	   if (A.Category != 4) // Guidelines announcements only
+	   if (A.Category != cSbAnnouncement.CATEGORY_CONFIDENTIALRULES) // Guidelines announcements only
 		continue;
 	   // Minor 0 starts a new section box with id "e" plus the major number; other minors go into
 	   // it as "§major.minor" subheadings.

@@ -28,7 +28,7 @@ namespace Brisavel.Pardus.Web
 
 	  cSbAnnouncement A;
 	  // Sort key 2 decides which news entries fall within the first 10.
-	  Manager.SbAnnouncements.Sort(2);
+	  Manager.SbAnnouncements.Sort(cSbAnnouncements.SORT_DATE_DESCENDING);
 
 	  cHtmlImage I;
 	  cHtmlText T;
@@ -95,7 +95,7 @@ namespace Brisavel.Pardus.Web
 	   if (n > 9)
 		break;
 	   A = Manager.SbAnnouncements[i];
-	   if (A.Category != 1)
+	   if (A.Category != cSbAnnouncement.CATEGORY_WELCOME)
 		continue;
 	   B = new cHtmlBox("eN" + n.ToString());
 	   B.HeaderText = A.Date.ToString("yyyy-MM-dd") + ": " + A.Title;

@@ -29,7 +29,7 @@ namespace Brisavel.Pardus.Web
 
 			// This sorts the shared collection itself, so the order persists after this page is
 			// rendered.
-			Manager.SbStockholders.Sort(5);
+			Manager.SbStockholders.Sort(cSbStockholders.SORT_SHARES_CEO);
 
 			cSbStockholder[] n_Stockholders = Manager.SbStockholders.Get();
 			cHtmlTable n_Table = new cHtmlTable("", "Name", "Category", "Shares", "Value", "Stake", "Dividend", "Votes");
