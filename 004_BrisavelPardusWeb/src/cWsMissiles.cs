@@ -117,7 +117,7 @@ namespace Brisavel.Pardus.Web
 				if (!Item.Faction.Default && Item.PriceBuy > 0) RenderPrice(Row[6], Item.PriceBuy);
 
 				//buying requirements
-				if (!Item.Faction.Default && !Item.RequiredRank.Default) RenderItem(Row[7], (cPardusItem)Item.RequiredRank);
+				if (!Item.Faction.Default && !Item.RequiredRank.Default) RenderItem(Row[7], Item.RequiredRank);
 				}
 
 			return RootFrame;

@@ -57,7 +57,7 @@ namespace Brisavel.Pardus.Web
                 if (tShield.Default) continue;
 				// The comparison is by reference against the Neutral faction object, so every
 				// shield whose faction is any other object goes into the Union table.
-				if ((object)tShield.Faction == (object)Manager.Factions.Neutral) tRow = tTableN.Add();
+				if (tShield.Faction == Manager.Factions.Neutral) tRow = tTableN.Add();
 				else tRow = tTableU.Add();
 
 				tImg = new cHtmlImage();
