@@ -4,6 +4,8 @@ using Brisavel.MX.Data;
 using Brisavel.MX.FileIo;
 using Brisavel.MX.Security;
 using System.Drawing;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace Brisavel.Pardus
 {
@@ -202,7 +204,7 @@ namespace Brisavel.Pardus
             if (Node.Exists("account.mail"))
             {
                 PardusAccountMail = Node["account.mail"].ToString();
-                PardusAccountPassword = Node["account.password"].ToString();
+                PardusAccountPassword = Unprotect(Node["account.password"].ToString());
             }
             PardusImagesPath = Node["images.path"].ToString();
             PardusImagesUrl = Node["images.url"].ToString();
@@ -278,8 +280,8 @@ namespace Brisavel.Pardus
 
             Node = File.Data.AddRoot("pardus");
             Node.AddData("account.mail", PardusAccountMail);
-            // The password is written as it is held, with no transform in this method.
-            Node.AddData("account.password", PardusAccountPassword);
+            // The password is written protected for the current user; Refresh takes it back.
+            Node.AddData("account.password", Protect(PardusAccountPassword));
             Node.AddData("images.path", PardusImagesPath);
             Node.AddData("images.url", PardusImagesUrl);
             Node.AddData("various.url", PardusVariousUrl);
@@ -409,6 +411,34 @@ namespace Brisavel.Pardus
 
             UniWorkPublicPath = UniWorkPath + "/Public";
             UniWorkPrivatePath = UniWorkPath + "/Private";
+        }
+
+        /// <summary>
+        /// Protects Value for the current user (DPAPI) and gives it as Base64 text.
+        /// </summary>
+        private static string Protect(string Value)
+        {
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(Value), null, DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>
+        /// Takes back a value written by Protect. A value that files written before held as it was
+        /// typed does not unprotect and is returned as it is.
+        /// </summary>
+        private static string Unprotect(string Value)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(Value), null, DataProtectionScope.CurrentUser));
+            }
+            catch (FormatException)
+            {
+                return Value;
+            }
+            catch (CryptographicException)
+            {
+                return Value;
+            }
         }
 
         private static string GetPath(Environment.SpecialFolder Folder, string Appendix)

@@ -284,7 +284,7 @@ namespace Brisavel.Pardus.Tests
 			using (var Config = new fConfig { Manager = WithAccount("Page Pilot") }) {
 				Config.Show();
 				Field<TextBox>(Config, "ePardusAccountMail").Text = "pilot@example.com";
-				Field<TextBox>(Config, "ePardusAccountPassword").Text = "secret";
+				Field<TextBox>(Config, "ePardusAccountPassword").Text = "orion-pass";
 				Field<TextBox>(Config, "ePardusImagesUrl").Text = "127.0.0.1/images";
 				Field<TextBox>(Config, "ePardusVariousUrl").Text = "127.0.0.1/various";
 				Field<CheckBox>(Config, "eSdkImagesPreload").Checked = true;
@@ -298,11 +298,14 @@ namespace Brisavel.Pardus.Tests
 				Config.Close();
 			}
 
+			// The password is not written as it was typed.
+			Assert.DoesNotContain("orion-pass", File.ReadAllText(cConfig.SdkConfigPath + "/Config.mxf"));
 			// The next start reads Config.mxf and Accounts.mxf again.
 			cConfig.Refresh();
 			using (var Config = new fConfig { Manager = new cCatalogues() }) {
 				Config.Show();
 				Assert.Equal("pilot@example.com", Field<TextBox>(Config, "ePardusAccountMail").Text);
+				Assert.Equal("orion-pass", Field<TextBox>(Config, "ePardusAccountPassword").Text);
 				Assert.Equal("127.0.0.1/various", Field<TextBox>(Config, "ePardusVariousUrl").Text);
 				Assert.True(Field<CheckBox>(Config, "eSdkImagesPreload").Checked);
 				Assert.True(Field<RadioButton>(Config, "eBasizerWebPublic1").Checked);
