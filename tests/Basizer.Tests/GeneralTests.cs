@@ -49,6 +49,15 @@ namespace Brisavel.Pardus.Basizer.Tests
 				B.OnDialog("fGeneralPrices", delegate(Form F) {
 					for (int i = 0; i < 10; i++) Text(F, "ePriceAlly" + i, i == 0 ? "50" : "10");
 					Pick(Get<ComboBox>(F, "ePricesRound"), "(none)");
+					// A discount above 255 is refused before anything is stored.
+					string Open9 = Text(F, "ePriceOpen9");
+					Text(F, "ePriceOpen9", "256");
+					B.Answer();
+					Call(F, "bUpdate_Click");
+					Assert.Equal("Each discount must be a whole number from 0 to 255.", B.Message);
+					Assert.Equal(25, B.Manager.SbConfig.PricesAlly[0]);
+					Assert.True(F.Visible);
+					Text(F, "ePriceOpen9", Open9);
 					Call(F, "bUpdate_Click");
 				});
 				B.Call("nGenPrices_Click");

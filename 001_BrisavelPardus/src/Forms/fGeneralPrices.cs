@@ -80,14 +80,24 @@ namespace Brisavel.Pardus.Forms
 		#endregion
 
 		/// <summary>
-		/// Copies every control back into the config, saves the stockholder data and closes. Fields
-		/// are written one at a time, so if a later box fails to convert, the earlier ones are
-		/// already stored and Flush and Close are skipped.
+		/// Copies every control back into the config, saves the stockholder data and closes. The
+		/// discount boxes are checked first, so a box that does not convert stores nothing and
+		/// keeps the dialog open.
 		/// </summary>
 		private void bUpdate_Click(object sender, System.EventArgs e)
 		{
-			// Convert.ToByte throws FormatException for empty or non-numeric text, and
-			// OverflowException outside 0 to 255, e.g. "256" or "-1".
+			// Convert.ToByte would throw for empty or non-numeric text, and outside 0 to 255, e.g.
+			// "256" or "-1"; byte.TryParse reads the same text.
+			byte Discount;
+			foreach (TextBox Box in new TextBox[] { ePriceAlly0, ePriceAlly1, ePriceAlly2, ePriceAlly3, ePriceAlly4, ePriceAlly5, ePriceAlly6, ePriceAlly7, ePriceAlly8, ePriceAlly9,
+				ePriceOpen0, ePriceOpen1, ePriceOpen2, ePriceOpen3, ePriceOpen4, ePriceOpen5, ePriceOpen6, ePriceOpen7, ePriceOpen8, ePriceOpen9 })
+				if (!byte.TryParse(Box.Text, out Discount))
+				{
+					MessageBox.Show(this, "Each discount must be a whole number from 0 to 255.", this.Text);
+					Box.Focus();
+					return;
+				}
+
 			Manager.SbConfig.PricesAlly[0] = Convert.ToByte(this.ePriceAlly0.Text);
 			Manager.SbConfig.PricesAlly[1] = Convert.ToByte(this.ePriceAlly1.Text);
 			Manager.SbConfig.PricesAlly[2] = Convert.ToByte(this.ePriceAlly2.Text);
