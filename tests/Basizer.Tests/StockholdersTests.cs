@@ -50,6 +50,12 @@ namespace Brisavel.Pardus.Basizer.Tests
 				Assert.Equal("CEO", B.List("eStoList").Items[0].SubItems[1].Text);
 				Assert.Equal("160 (40)", Text(B.Main, "eStoSumShares"));
 				Assert.Equal("16,000,000", Text(B.Main, "eStoSumValue"));
+				// Shares that are not a number change nothing of the stockholder.
+				B.Answer();
+				Update(B, 1, "Nobody", "x", true);
+				Assert.Equal("The shares must be a whole number from 0 to 65535.", B.Message);
+				Assert.Equal("Kess Marr", Kess.Name);
+				Assert.False(Kess.Ceo);
 			}
 		}
 

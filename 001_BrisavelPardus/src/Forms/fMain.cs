@@ -610,14 +610,18 @@ namespace Brisavel.Pardus.Forms
                 ListViewItem lListItem = (ListViewItem)this.bStoUpdate.Tag;
                 // The instance of the stockholder
                 Brisavel.Pardus.Data.cSbStockholder lStockholder = (Brisavel.Pardus.Data.cSbStockholder)lListItem.Tag;
+                // The shares are checked first: empty or non-numeric text, a negative value or one
+                // above 65535 changes nothing of the stockholder.
+                ushort lShares;
+                if (!ushort.TryParse(this.eStoShares.Text, out lShares))
+                {
+                    MessageBox.Show(this, "The shares must be a whole number from 0 to 65535.", this.Text);
+                    return;
+                }
                 // Update stockholder instance
                 lStockholder.Ceo = this.eStoCeo.Checked;
                 lStockholder.Name = this.eStoName.Text;
-                // Convert.ToUInt16 throws FormatException for empty or non-numeric text and
-                // OverflowException for negative values or values above 65535. When it throws, the
-                // Ceo flag and Name set just before it keep their new values and the list is not
-                // redrawn.
-                lStockholder.Shares = Convert.ToUInt16(this.eStoShares.Text);
+                lStockholder.Shares = lShares;
                 // Update list item
                 this.Manager.SbStockholders.DisplayUpdate(this.eStoList, this.eStoSumShares, this.eStoSumValue, this.eStoSumVotes);
             }
