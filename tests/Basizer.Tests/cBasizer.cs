@@ -149,6 +149,7 @@ namespace Brisavel.Pardus.Basizer.Tests
 		public void OnDialog(string Type, Action<Form> Action)
 		{
 			System.Windows.Forms.Timer T = new System.Windows.Forms.Timer { Interval = 50 };
+			mTimers.Add(T);
 			T.Tick += delegate {
 				foreach (Form F in Application.OpenForms)
 					if (F.GetType().Name == Type && F.Visible)
@@ -162,6 +163,10 @@ namespace Brisavel.Pardus.Basizer.Tests
 			T.Start();
 		}
 		private Exception mFailure;
+		/// <summary>
+		/// Stopped at Dispose, so a dialog action that a failed test left waiting acts on no later test.
+		/// </summary>
+		private readonly System.Collections.Generic.List<System.Windows.Forms.Timer> mTimers = new System.Collections.Generic.List<System.Windows.Forms.Timer>();
 
 		public void Check()
 		{
@@ -212,6 +217,7 @@ namespace Brisavel.Pardus.Basizer.Tests
 
 		public void Dispose()
 		{
+			foreach (System.Windows.Forms.Timer T in mTimers) T.Stop();
 			if (Main != null && !Main.IsDisposed) Main.Dispose();
 			Directory.Delete(Root, true);
 		}
